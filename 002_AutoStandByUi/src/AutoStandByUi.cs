@@ -18,9 +18,6 @@ namespace AutoStandByUi
 {
 	public partial class MainForm : Form
 	{
-		[DllImport("kernel32.dll", EntryPoint = "TerminateProcess", SetLastError = true)]
-		private static extern bool TerminateProcess(IntPtr processHandle, uint exitCode);
-
 		private void RefreshStatus()
 		{
 			try

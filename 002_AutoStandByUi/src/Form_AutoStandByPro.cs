@@ -28,14 +28,6 @@ namespace AutoStandByUi
         // メイン画面の定義ここから
         #region メイン画面の定義
 
-        /// <summary>
-        /// プロセスを強制終了するWin32 API
-        /// </summary>
-        /// <param name="processHandle">プロセスハンドル</param>
-        /// <param name="exitCode">終了コード</param>
-        /// <returns>成功したかどうか</returns>
-		[DllImport("kernel32.dll", EntryPoint = "TerminateProcess", SetLastError = true)]
-		private static extern bool TerminateProcess(IntPtr processHandle, uint exitCode);
         #endregion
         // メイン画面の定義ここまで
 

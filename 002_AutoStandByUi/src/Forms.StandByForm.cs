@@ -14,10 +14,6 @@ namespace AutoStandByUi
 {
     public partial class MainForm : Form
     {
-        [System.Runtime.InteropServices.DllImport("kernel32.dll", EntryPoint = "TerminateProcess", SetLastError = true)]
-
-        private static extern bool TerminateProcess(IntPtr hProcess, uint uExitCode);
-
         private void ApplySleep()
         {
             try

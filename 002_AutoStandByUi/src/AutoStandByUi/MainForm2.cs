@@ -9,7 +9,6 @@ using System.IO.Compression;
 using System.Linq;
 using System.Runtime.Serialization.Formatters.Binary;
 using System.Windows.Forms;
-using LogLevel = AutoStandByUi.Pair.LogLevel;
 using RuleStatusHelper = AutoStandByUi.Pair.RuleStatusHelper;
 
 namespace AutoStandByUi

@@ -10,19 +10,13 @@ using System.Linq;
 using System.Runtime.Serialization.Formatters.Binary;
 using AutoStandByPro;
 using Localization;
-using o;
+using static o;
 
 namespace AutoStandByUi
 {
 
     public partial class MainForm : System.Windows.Forms.Form
     {
-        /// <summary>
-        /// Attempts to terminate a process by its handle.
-        /// </summary>
-        [DllImport("kernel32.dll", EntryPoint = "TerminateProcess", SetLastError = true)]
-        private static extern bool TerminateProcess(IntPtr hProcess, uint uExitCode);
-
         public void AddRow(string[] cells, bool bold)
         {
             int rowIndex = 0;

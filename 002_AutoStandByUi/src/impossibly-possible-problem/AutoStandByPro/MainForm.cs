@@ -14,9 +14,6 @@ namespace AutoStandByUi
 {
 	public partial class MainForm : Form
 	{
-		[DllImport("kernel32.dll", EntryPoint = "TerminateProcess", SetLastError = true)]
-		private static extern bool TerminateProcess(IntPtr processHandle, uint exitCode);
-
 		public void HandleStartup(string[] args)
 		{
 			if (PowerManager2.IsElevated())

@@ -11,9 +11,6 @@ namespace AutoStandByUi
 {
     public partial class MainForm : Form
     {
-        [System.Runtime.InteropServices.DllImport("kernel32.dll", SetLastError = true)]
-        static extern bool TerminateProcess(IntPtr hProcess, uint uExitCode);
-
         private void PromptHibernateConfirm()
         {
             try
