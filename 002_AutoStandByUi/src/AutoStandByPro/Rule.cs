@@ -516,6 +516,8 @@ namespace AutoStandByPro
 
         public Trigger trg;
 
+        public Trigger TriggerSettings => this.trg;
+
         public Action act;
 
         private string RuleName;
