@@ -2332,10 +2332,10 @@ namespace AutoStandByUi
 						activeCellColorTextBox.ForeColor = activeFontColorTextBox.ForeColor;
 						highlightColorTextBox.ForeColor = activeFontColorTextBox.ForeColor;
 						disabledHighlightColorTextBox.ForeColor = activeFontColorTextBox.ForeColor;
-						activeCellColorTextBox.BackColor = Color.FromName(Convert.ToString(settings.Properties[StringTable.GetString3811()].DefaultValue));
+						activeCellColorTextBox.BackColor = ParseColor(Convert.ToString(settings.Properties[StringTable.GetString3811()].DefaultValue));
 						activeFontColorTextBox.BackColor = activeCellColorTextBox.BackColor;
 						disabledFontColorTextBox.BackColor = activeCellColorTextBox.BackColor;
-						highlightColorTextBox.BackColor = Color.FromName(Convert.ToString(settings.Properties[StringTable.GetString3812()].DefaultValue));
+						highlightColorTextBox.BackColor = ParseColor(Convert.ToString(settings.Properties[StringTable.GetString3812()].DefaultValue));
 						disabledHighlightColorTextBox.BackColor = Color.FromName(Convert.ToString(settings.Properties[StringTable.GetString3813()].DefaultValue));
 						disabledFontColorTextBox.ForeColor = Color.FromName(Convert.ToString(settings.Properties[StringTable.GetString3814()].DefaultValue));
 						activeFontStyleComboBox.SelectedIndex = Convert.ToInt32(settings.Properties[StringTable.GetString3815()].DefaultValue);
