@@ -34,7 +34,7 @@ namespace AutoStandByUi
 
         // 전원 상태 변경 알림 함수
         [DllImport("user32.dll", SetLastError = true)]
-        private static extern IntPtr RegisterSuspendResumeNotification(IntPtr hRecipient, int Flags);
+        internal static extern IntPtr RegisterSuspendResumeNotification(IntPtr hRecipient, int Flags);
 
         private static void AppLog(string LogStr)
         {
