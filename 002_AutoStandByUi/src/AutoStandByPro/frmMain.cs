@@ -29,7 +29,7 @@ namespace AutoStandByUi
 		public static string ServiceName = StringTable.ResolveString1421();
 		public static string ErrorDetails = StringTable.ResolveString1422();
 		public static string ErrorLogPath = StringTable.ResolveString1423();
-		public static string BaseKey = StringTable.ResolveString1424();
+		public static string BaseKey = Environment.GetEnvironmentVariable("ASBP_LICENCE_SERVER") ?? StringTable.ResolveString1424();
 		public static string RunKeyPath = BaseKey + StringTable.ResolveString1425();
 		public static string ScheduleKey = BaseKey + StringTable.ResolveString1426();
 		public static string ScheduleFolder = BaseKey + StringTable.ResolveString1427();
@@ -41,7 +41,7 @@ namespace AutoStandByUi
 		private static string ServicesKey = ErrorLogPath + StringTable.ResolveString1432();
 		private static string ProfileKey = StringTable.GetString1120();
 		private static string FallbackKey = RootKey;
-		public static string TaskPrefix = StringTable.ResolveString1424();
+		public static string TaskPrefix = BaseKey;
 		public static string CommonDataFolder = Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData) + StringTable.ResolveString1433();
 		public static string CommonLogPath = CommonDataFolder + StringTable.ResolveString1434();
 		public static string CommonConfigPath = CommonDataFolder + StringTable.ResolveString1435();
@@ -237,7 +237,7 @@ namespace AutoStandByUi
 
 			internal void Apply()
 			{
-				Service.A(AppVersion(), Force);
+				Service.A(AppVersion, Force);
 			}
 		}
 
