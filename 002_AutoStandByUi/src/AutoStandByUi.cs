@@ -18,7 +18,7 @@ namespace AutoStandByUi
 {
 	public partial class MainForm : Form
 	{
-		private void RefreshStatus()
+		public void RefreshStatus()
 		{
 			try
 			{

@@ -5,7 +5,12 @@ namespace App.Shortcuts
     using System.Runtime.CompilerServices;
     using System.Runtime.InteropServices;
 
-    [ComImport, DefaultMember("FullName"), Guid("F935DC23-1CF0-11D0-ADB9-00C04FD58A0B")]
+    [ComImport, Guid("24BE5A30-EDFE-11D2-B933-00104B365C9F"), InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
+    public interface IShortcutBase
+    {
+    }
+
+    [ComImport, DefaultMember("FullName"), Guid("F935DC23-1CF0-11D0-ADB9-00C04FD58A0B"), InterfaceType(ComInterfaceType.InterfaceIsIDispatch)]
     public interface IShortcutFile
     {
         [DispId(0)]
@@ -28,7 +33,7 @@ namespace App.Shortcuts
         }
 
         [DispId(0x3e9)]
-        string Hotkey
+        string Description
         {
             [DispId(0x3e9), MethodImpl(MethodImplOptions.InternalCall)]
             [return: MarshalAs(UnmanagedType.BStr)]
@@ -50,7 +55,7 @@ namespace App.Shortcuts
         }
 
         [DispId(0x3ed)]
-        string Description
+        string TargetPath
         {
             [DispId(0x3ed), MethodImpl(MethodImplOptions.InternalCall)]
             [return: MarshalAs(UnmanagedType.BStr)]
