@@ -1,4 +1,4 @@
-// The settings provider that ApplicationSettings names: keeps the settings in an XML file at MainForm.UserConfigPath.
+// The settings provider that ApplicationSettings names: keeps the settings in an XML file in the program's data folder (MainForm.ConfigFilePath).
 using System;
 using System.Collections.Specialized;
 using System.Configuration;
@@ -9,6 +9,8 @@ namespace AutoStandByUi
 {
 	public class AppSettingsProvider : SettingsProvider
 	{
+		private static string SettingsPath => MainForm.ConfigFilePath + "\\user.config";
+
 		public override string ApplicationName
 		{
 			get
@@ -61,16 +63,22 @@ namespace AutoStandByUi
 				}
 				element.InnerText = Convert.ToString(value.SerializedValue);
 			}
-			Directory.CreateDirectory(Path.GetDirectoryName(MainForm.UserConfigPath));
-			document.Save(MainForm.UserConfigPath);
+			Directory.CreateDirectory(Path.GetDirectoryName(SettingsPath));
+			using (FileStream stream = File.Create(SettingsPath))
+			{
+				document.Save(stream);
+			}
 		}
 
 		private XmlDocument LoadDocument()
 		{
 			XmlDocument document = new XmlDocument();
-			if (File.Exists(MainForm.UserConfigPath))
+			if (File.Exists(SettingsPath))
 			{
-				document.Load(MainForm.UserConfigPath);
+				using (FileStream stream = File.OpenRead(SettingsPath))
+				{
+					document.Load(stream);
+				}
 			}
 			else
 			{

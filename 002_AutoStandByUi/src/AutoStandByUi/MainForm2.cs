@@ -16,6 +16,8 @@ namespace AutoStandByUi
     public class MainForm2 : Form
     {
         public MainForm Host;
+        public MainForm MainWindow => this.Host;
+        public MainForm Context => this.Host;
 
         int nextRuleId;
         MainForm3 ruleDialog;
@@ -723,6 +725,10 @@ namespace AutoStandByUi
                 MessageBox.Show(StringTable.afm() + ex.Message + StringTable.D(), StringTable.afN(), MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
+
+        public void SaveRule(string trigger, string action, string forced, string confirm, string active, int triggerId, int actionId, Rule rule, string ruleName) => this.UpdateRule(trigger, action, forced, confirm, active, triggerId, actionId, rule, ruleName);
+
+        public void SaveRule(string trigger, string action, string forced, string confirm, string active, int triggerId, int actionId, string ruleName) => this.AddRule(trigger, action, forced, confirm, active, triggerId, actionId, ruleName);
 
         public void AddRule(string trigger, string action, string forced, string confirm, string active, int triggerId, int actionId, string ruleName)
         {
@@ -1789,6 +1795,8 @@ namespace AutoStandByUi
             }
         }
 
+        public void UpdateNewXMLData(Rule rule) => this.ReplaceRule(rule);
+
         public void ReplaceRule(Rule rule)
         {
             int index = rule.GetId() - 1;
@@ -1829,6 +1837,8 @@ namespace AutoStandByUi
                 this.Host.Logger.A(LogLevel.D, StringTable.agk() + ex.Message + StringTable.D());
             }
         }
+
+        public o.ActionFlags GetActionFlags() => this.GetStateStore();
 
         public o.ActionFlags GetStateStore()
         {

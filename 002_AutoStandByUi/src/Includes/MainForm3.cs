@@ -1145,7 +1145,7 @@ namespace AutoStandByUi
             this.subtitleText.Enter += new System.EventHandler(this.ClearLabelPlaceholder);
             this.subtitleText.KeyUp += new System.Windows.Forms.KeyEventHandler(this.OnLabelKeyDown);
             this.subtitleText.MouseEnter += new System.EventHandler(this.ShowLabelTip);
-            this.subtitleText.MouseLeave += new System.EventHandler(this.ShowLabelTip);
+            this.subtitleText.MouseLeave += new System.EventHandler(this.HideLabelTip);
             // 
             // minuteGroup
             // 

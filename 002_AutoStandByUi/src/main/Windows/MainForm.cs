@@ -812,6 +812,8 @@ namespace AutoStandByUi
 
                 actionCombo.Items.Insert(3, actionParameter);
                 isLoaded = false;
+                layoutSaved = true;
+                HideDetails();
                 System.Windows.Forms.TreeNode tn = new System.Windows.Forms.TreeNode();
 
                 tn.Name = StringTable.ResolveString1620();
