@@ -74,5 +74,8 @@ internal static class Ui
 
 	public static Control Find(Control root, string name) => root.Controls.Find(name, true).FirstOrDefault();
 
-	public static ToolStripMenuItem MenuItem(ToolStrip strip, string name) => strip.Items.Find(name, true).OfType<ToolStripMenuItem>().FirstOrDefault();
+	// Mono's ToolStripItemCollection.Find does not search the drop-down items: walk them here.
+	public static ToolStripMenuItem MenuItem(ToolStrip strip, string name) => MenuItem(strip.Items, name);
+
+	private static ToolStripMenuItem MenuItem(ToolStripItemCollection items, string name) => items.OfType<ToolStripMenuItem>().Select(i => i.Name == name ? i : MenuItem(i.DropDownItems, name)).FirstOrDefault(i => i != null);
 }

@@ -182,6 +182,7 @@ namespace AutoStandByUi
         {
             settingsGrid.AutoSizeRowsMode = DataGridViewAutoSizeRowsMode.DisplayedCellsExceptHeaders;
             settingsGrid.RowHeadersVisible = false;
+            settingsGrid.AllowUserToAddRows = false;
             settingsGrid.ColumnHeadersVisible = false;
             settingsGrid.DefaultCellStyle.WrapMode = DataGridViewTriState.True;
             settingsGrid.Columns[0].Width = 34;
@@ -195,8 +196,8 @@ namespace AutoStandByUi
             stateColumn.Width = 70;
             settingsGrid.Columns.Add(stateColumn);
             var spacerColumn = new DataGridViewTextBoxColumn();
-            spacerColumn.Width = 2;
             spacerColumn.MinimumWidth = 2;
+            spacerColumn.Width = 2;
             spacerColumn.Name = StringTable.LoadString2599();
             settingsGrid.Columns.Add(spacerColumn);
             var linkColumn = new DataGridViewTextBoxColumn();
@@ -293,7 +294,7 @@ namespace AutoStandByUi
             {
                 if (rowType != null)
                 {
-                    if (rowIndex != rowCount - 1) settingsGrid.Rows.Add(new DataGridViewRow());
+                    settingsGrid.Rows.Add(new DataGridViewRow());
                     settingsGrid.Rows[rowIndex].Cells[0].Value = scaledRowImages[rowIndex];
                     settingsGrid.Rows[rowIndex].Cells[2].Value = rowType;
                     settingsGrid.Rows[rowIndex].Cells[4].Value = rowValues[rowIndex];

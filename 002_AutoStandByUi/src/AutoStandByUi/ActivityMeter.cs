@@ -1,4 +1,4 @@
-// Samples the network traffic that MainForm's counters measure (kilobytes a second), for the thresholds of the profile wizard's rules.
+// Samples the network traffic that MainForm's counters measure, in the Kbs (kilobits a second) of the profile wizard's rules, for their thresholds.
 namespace AutoStandByUi
 {
     using System;
@@ -23,18 +23,18 @@ namespace AutoStandByUi
         public double SampleSleepTimeout()
         {
             Thread.Sleep(SampleIntervalMs);
-            return this.ToKilobytes(this.mainForm.AdapterReceived);
+            return this.ToKilobits(this.mainForm.AdapterReceived);
         }
 
         public double SampleScreenTimeout()
         {
             Thread.Sleep(SampleIntervalMs);
-            return this.ToKilobytes(this.mainForm.AdapterSent);
+            return this.ToKilobits(this.mainForm.AdapterSent);
         }
 
-        private double ToKilobytes(double bytesPerSecond)
+        private double ToKilobits(double bytesPerSecond)
         {
-            return Math.Max(MinTimeout, bytesPerSecond / 1024d);
+            return Math.Max(MinTimeout, bytesPerSecond * 8 / 1000d);
         }
     }
 }

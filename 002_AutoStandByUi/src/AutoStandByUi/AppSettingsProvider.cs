@@ -50,7 +50,7 @@ namespace AutoStandByUi
 			XmlDocument document = LoadDocument();
 			foreach (SettingsPropertyValue value in collection)
 			{
-				if (!value.IsDirty)
+				if (!value.IsDirty || value.UsingDefaultValue)
 				{
 					continue;
 				}

@@ -9,9 +9,7 @@ namespace AutoStandByUi
         public WizardTabControl(Form form, string name)
         {
             this.Name = name;
-            this.Location = new Point(0, 0);
-            this.Size = form.ClientSize;
-            this.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
+            this.Dock = DockStyle.Fill;
         }
 
         public override Rectangle DisplayRectangle

@@ -1988,9 +1988,7 @@ namespace AutoStandByUi
 				}
 				if (visitedTabs[2])
 				{
-					settings.ConfimDuration = ToSeconds(confirmDuration, confirmUnitIndex);
-					settings.GraceDuration = ToSeconds(graceDuration, graceUnitIndex);
-					if (settings.ConfimDuration > settings.GraceDuration)
+					if (ToSeconds(confirmDuration, confirmUnitIndex) > ToSeconds(graceDuration, graceUnitIndex))
 					{
 						mainForm.Logger.Write(ActivityLog.Warning, StringTable.GetString3741());
 						MessageBox.Show(StringTable.GetString3741(), StringTable.GetString3742(), MessageBoxButtons.OK, MessageBoxIcon.Hand);
@@ -1998,6 +1996,8 @@ namespace AutoStandByUi
 					}
 					else
 					{
+						settings.ConfimDuration = ToSeconds(confirmDuration, confirmUnitIndex);
+						settings.GraceDuration = ToSeconds(graceDuration, graceUnitIndex);
 						settings.ResetAfterResume = resetAfterResumeCheckBox.Checked;
 						if (defaultActionComboBox.SelectedIndex == 0)
 						{
