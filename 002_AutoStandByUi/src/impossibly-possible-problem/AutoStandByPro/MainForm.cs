@@ -18,6 +18,7 @@ namespace AutoStandByUi
 		{
 			if (PowerManager2.IsElevated())
 			{
+				ProcessArguments(args);
 				InstanceController.Start();
 				return;
 			}
