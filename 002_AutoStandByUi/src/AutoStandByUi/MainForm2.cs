@@ -1367,7 +1367,7 @@ namespace AutoStandByUi
                 this.Host.Logger.A(LogLevel.D, StringTable.aGm() + ex.Message + StringTable.D());
                 if (this.rulesGrid != null && this.rulesGrid.Rows != null)
                 {
-                    this.Host.Logger.A(LogLevel.C, StringTable.aGN() + this.rulesGrid.Rows.Count.ToString() + StringTable.CA() + this.rulesGrid.CurrentCell.RowIndex.ToString());
+                    this.Host.Logger.A(LogLevel.C, StringTable.aGN() + this.rulesGrid.Rows.Count.ToString() + StringTable.CA() + this.rulesGrid.CurrentCell?.RowIndex.ToString());
                 }
             }
         }

@@ -1,0 +1,436 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using AutoStandByPro;
+using AutoStandByUi;
+using Xunit;
+using Action = System.Action;
+
+public class ProfileAndRuleTests
+{
+	// Opens the profile and rule window from the main window's Profiles button.
+	internal static MainForm2 OpenRulesWindow()
+	{
+		MainForm main = ProgramUnderTest.Main;
+		Ui.Do(() => ((Button)Ui.Find(main, "applyButton")).PerformClick());
+		return Ui.OpenForm<MainForm2>();
+	}
+
+	internal static void Click(Control root, string name) => Ui.Do(() => ((Button)Ui.Find(root, name)).PerformClick());
+
+	internal static IEnumerable<Control> All(Control root) => root.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(All(c)));
+
+	internal static ToolStripMenuItem Menu(Form form, string name) => Ui.MenuItem(form.Controls.OfType<MenuStrip>().First(), name);
+
+	// Enters a name in the profile-name dialog and confirms it.
+	internal static void NameDialog(string name)
+	{
+		G dialog = Ui.OpenForm<G>();
+		Ui.Do(() =>
+		{
+			All(dialog).OfType<TextBox>().First().Text = name;
+			All(dialog).OfType<Button>().First(b => b.Text == "OK").PerformClick();
+		});
+		Ui.WaitUntil(() => dialog.IsDisposed || !dialog.Visible);
+	}
+
+	// Picks a file in the (Mono) open or save file dialog that shows next.
+	internal static void ChooseFile(string path)
+	{
+		Form dialog = Box();
+		Ui.Do(() =>
+		{
+			All(dialog).First(c => c.GetType() == typeof(ComboBox) && ((ComboBox)c).DropDownStyle == ComboBoxStyle.DropDown).Text = path;
+			All(dialog).OfType<Button>().First(b => b.Text.Replace("&", "") == "Save" || b.Text.Replace("&", "") == "Open").PerformClick();
+		});
+		Ui.WaitUntil(() => dialog.IsDisposed || !dialog.Visible);
+	}
+
+	internal static void Raise(Control control, string method, EventArgs args) => control.GetType().GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(control, new object[] { args });
+
+	// Clicks a row of a grid as a user does: it becomes the current, selected row and gets the mouse click.
+	internal static void ClickRow(DataGridView grid, int row) => Ui.Do(() =>
+	{
+		grid.ClearSelection();
+		grid.CurrentCell = grid.Rows[row].Cells[1];
+		grid.Rows[row].Selected = true;
+		Raise(grid, "OnCellMouseClick", new DataGridViewCellMouseEventArgs(1, row, 1, 1, new MouseEventArgs(MouseButtons.Left, 1, 1, 1, 0)));
+	});
+
+	// Types into a text box: its text, then the key-up the handlers check it on.
+	internal static void Type(Control root, string name, string text) => Ui.Do(() =>
+	{
+		Control box = Ui.Find(root, name);
+		Raise(box, "OnEnter", EventArgs.Empty);
+		box.Text = text;
+		Raise(box, "OnKeyUp", new KeyEventArgs(Keys.End));
+	});
+
+	// The message box or file dialog (Mono's own forms) that shows; a file dialog stays open, hidden, after use.
+	internal static Form Box() => Ui.WaitFor(() => Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Assembly == typeof(Form).Assembly && f.Visible));
+
+	// Answers the message box that shows next; returns its caption.
+	internal static string Answer(string button)
+	{
+		Form box = Box();
+		string caption = Ui.Do(() => box.Text);
+		Ui.Do(() => box.Controls.OfType<Button>().First(b => b.Text.Replace("&", "") == button).PerformClick());
+		Ui.WaitUntil(() => box.IsDisposed || !box.Visible);
+		return caption;
+	}
+
+	internal static Action Say(string button) => () => Answer(button);
+
+	// Clicks something that opens message boxes or dialogs, takes the steps in them, and waits until the click has
+	// returned (a modal loop ends only after its box has gone).
+	internal static void Modal(Action click, params Action[] steps)
+	{
+		var done = new ManualResetEventSlim();
+		Ui.Post(() =>
+		{
+			try
+			{
+				click();
+			}
+			finally
+			{
+				done.Set();
+			}
+		});
+		foreach (Action step in steps)
+		{
+			step();
+		}
+		Assert.True(done.Wait(20000), "The click did not return.");
+	}
+
+	internal static void Press(Control root, string name) => ((Button)Ui.Find(root, name)).PerformClick();
+
+	internal static List<string[]> Rows(MainForm2 form) => Ui.Do(() => ((DataGridView)Ui.Find(form, "rulesGrid")).Rows.Cast<DataGridViewRow>().Select(r => r.Cells.Cast<DataGridViewCell>().Select(c => c.Value?.ToString()).ToArray()).ToList());
+
+	internal static void SelectRow(MainForm2 form, int index) => Ui.Do(() =>
+	{
+		var grid = (DataGridView)Ui.Find(form, "rulesGrid");
+		grid.ClearSelection();
+		grid.CurrentCell = grid.Rows[index].Cells[0];
+		grid.Rows[index].Selected = true;
+	});
+
+	// Fills the open rule editor with a "no user input" rule and saves it.
+	internal static void FillIdleRule(string name, string seconds)
+	{
+		MainForm3 editor = Ui.OpenForm<MainForm3>();
+		Type(editor, "fileText", name);
+		Ui.Do(() =>
+		{
+			var tree = (TreeView)Ui.Find(editor, "ruleTree");
+			tree.SelectedNode = tree.Nodes.Find("UserInput", true)[0];
+		});
+		Type(editor, "UserInput", seconds);
+		Assert.True(Ui.Do(() => Ui.Find(editor, "trayNewItem").Enabled));
+		Click(editor, "trayNewItem");
+		Ui.WaitUntil(() => editor.IsDisposed);
+	}
+
+	internal static void SaveAndClose(MainForm2 form)
+	{
+		Modal(() => Press(form, "saveButton"), Say("Yes"), Say("OK"));
+		Assert.True(Ui.Do(() => form.IsDisposed));
+	}
+
+	[Fact]
+	public void RulesAreAddedEditedDisabledReorderedDeletedSavedAndLoadedBack()
+	{
+		MainForm main = ProgramUnderTest.Main;
+		MainForm2 form = OpenRulesWindow();
+		int before = Rows(form).Count;
+		foreach (string name in new[] { "ta one", "ta two", "ta three" })
+		{
+			Click(form, "trayNewItem");
+			FillIdleRule(name, "999999");
+		}
+		SelectRow(form, before);
+		Click(form, "editButton");
+		FillIdleRule("ta one edited", "888888");
+		Click(form, "toggleButton");
+		SelectRow(form, before + 2);
+		Click(form, "moveUpButton");
+		SelectRow(form, before + 2);
+		Modal(() => Press(form, "deleteButton"), Say("Yes"));
+		List<string[]> rows = Rows(form).Skip(before).ToList();
+		Assert.Equal(new[] { "ta one edited", "ta three" }, rows.Select(r => r[1]));
+		Assert.Equal(new[] { "No", "Yes" }, rows.Select(r => r[6]));
+		SaveAndClose(form);
+
+		List<Rule> saved = Profile.GetEnabledProfile(Ui.Do(() => main.LoadListGz<Profile>(main.profilePath))).GetRules().Skip(before).ToList();
+		Assert.Equal(new[] { "ta one edited", "ta three" }, saved.Select(r => r.GetRuleName()));
+		Assert.Equal(new[] { "888888", "999999" }, saved.Select(r => r.trg.GetUserInput()[0]));
+		Assert.Equal(new[] { false, true }, saved.Select(r => r.ActiveRule));
+
+		form = OpenRulesWindow();
+		Assert.Equal(rows.Select(r => r[1]), Rows(form).Skip(before).Select(r => r[1]));
+		for (int i = 0; i < 2; i++)
+		{
+			SelectRow(form, before);
+			Modal(() => Press(form, "deleteButton"), Say("Yes"));
+		}
+		SaveAndClose(form);
+		Assert.Equal(before, Profile.GetEnabledProfile(Ui.Do(() => main.LoadListGz<Profile>(main.profilePath))).GetRules().Count);
+	}
+
+	[Fact]
+	public void ProfilesAreCreatedRenamedSwitchedExportedAndImported()
+	{
+		MainForm main = ProgramUnderTest.Main;
+		MainForm2 form = OpenRulesWindow();
+		string original = Ui.Do(() => Menu(form, "profileMenuItem").Text);
+		Modal(() => Menu(form, "newProfileMenuItem").PerformClick(), () => NameDialog("ta profile"));
+		Assert.Equal("ta profile", Ui.Do(() => Menu(form, "profileMenuItem").Text));
+		Modal(() => Menu(form, "renameProfileMenuItem").PerformClick(), () => NameDialog("ta renamed"));
+		Assert.Equal(new[] { "ta renamed" }, Ui.Do(() => Menu(form, "profileMenuMain").DropDownItems.OfType<ToolStripMenuItem>().Where(i => i.Checked).Select(i => i.Text).ToArray()));
+
+		string file = Path.Combine(TestEnvironment.Root, "ta-export.asbp");
+		Modal(() => Menu(form, "exportProfileMenuItem").PerformClick(), () => ChooseFile(file), Say("OK"));
+		Assert.Equal(new[] { "ta renamed" }, Ui.Do(() => main.LoadListGz<Profile>(file)).Select(p => p.GetName()));
+
+		Ui.Do(() => Menu(form, "profileMenuMain").DropDownItems.OfType<ToolStripMenuItem>().First(i => i.Text == original).PerformClick());
+		Assert.Equal(original, Ui.Do(() => Menu(form, "profileMenuItem").Text));
+		Modal(() => Menu(form, "importProfileMenuItem").PerformClick(), () => ChooseFile(file), Say("Yes"), Say("OK"));
+		Assert.Equal("ta renamed (2)", Ui.Do(() => Menu(form, "profileMenuItem").Text));
+		Assert.Subset(new HashSet<string>(Ui.Do(() => Menu(form, "profileMenuMain").DropDownItems.OfType<ToolStripMenuItem>().Select(i => i.Text).ToArray())), new HashSet<string> { original, "ta renamed", "ta renamed (2)" });
+
+		Modal(() => Press(form, "closeButton"), Say("Yes"));
+		Assert.DoesNotContain(Ui.Do(() => main.LoadListGz<Profile>(main.profilePath)), p => p.GetName().StartsWith("ta "));
+	}
+
+	// The activity schedule needs the activated program; unlicensed, its menu says so. The period editor is then
+	// opened on the window as that menu opens it, with a new profile's periods (the default Mon-Fri 9-17 period).
+	internal static void EditPeriods(MainForm2 form, Action<PeriodEditorForm, DataGridView> steps) => Modal(
+		() => new PeriodEditorForm(form, new Profile("ta", 1, new List<Rule>()).GetProfileActivityPeriodActive(), true).ShowDialog(form),
+		() =>
+		{
+			PeriodEditorForm editor = Ui.OpenForm<PeriodEditorForm>();
+			steps(editor, (DataGridView)Ui.Find(editor, "dataGridViewProfiles"));
+			Modal(() => Press(editor, "Save"), Say("Yes"));
+		});
+
+	internal static string Day(DateTime time) => time.DayOfWeek.ToString().Substring(0, 3);
+
+	internal static string Status(MainForm2 form) => Ui.Do(() => Ui.Find(form, "profileStatusLabel").Text);
+
+	[Fact]
+	public void ProfileIsActiveOnlyInsideItsActivityPeriods()
+	{
+		MainForm2 form = OpenRulesWindow();
+		Modal(() => Menu(form, "activeCustomMenuItem").PerformClick(), () => Assert.Equal("Registration", Answer("OK")));
+		Assert.Empty(Ui.Do(() => Application.OpenForms.OfType<PeriodEditorForm>().ToArray()));
+
+		EditPeriods(form, (editor, grid) =>
+		{
+			ClickRow(grid, 0);
+			Modal(() => Press(editor, "Delete"), Say("Yes"), () => Assert.Equal("Delete Error", Answer("OK")));
+			ClickRow(grid, 0);
+			Ui.Do(() => All(editor).OfType<CheckBox>().Where(c => c.Name.Length == 3).ToList().ForEach(c => c.Checked = c.Name == Day(DateTime.Now.AddDays(1))));
+			Modal(() => Press(editor, "Update"), Say("OK"));
+		});
+		Assert.Equal("Profile is inactive", Status(form));
+
+		EditPeriods(form, (editor, grid) =>
+		{
+			foreach (DateTime day in new[] { DateTime.Now, DateTime.Now.AddDays(1) })
+			{
+				Ui.Do(() =>
+				{
+					((CheckBox)Ui.Find(editor, Day(day))).Checked = true;
+					((DateTimePicker)Ui.Find(editor, "dateTimePickerFrom")).Value = DateTime.Now.AddMinutes(-1);
+					((DateTimePicker)Ui.Find(editor, "dateTimePickerTo")).Value = DateTime.Now.AddHours(1);
+				});
+				Click(editor, "Add");
+			}
+			Assert.Equal(3, Ui.Do(() => grid.Rows.Count));
+			ClickRow(grid, 2);
+			Modal(() => Press(editor, "Delete"), Say("Yes"));
+			Assert.Equal(2, Ui.Do(() => grid.Rows.Count));
+		});
+		Assert.Equal("Profile is active", Status(form));
+		Assert.True(Ui.Do(() => Menu(form, "activeCustomMenuItem").Checked));
+
+		Modal(() => Press(form, "closeButton"), Say("Yes"));
+	}
+
+	// Opens the rule editor for a new rule, enters a name and picks a trigger.
+	internal static MainForm3 NewRule(MainForm2 form, string name, string trigger)
+	{
+		Click(form, "trayNewItem");
+		MainForm3 editor = Ui.OpenForm<MainForm3>();
+		Type(editor, "fileText", name);
+		Ui.Do(() =>
+		{
+			var tree = (TreeView)Ui.Find(editor, "ruleTree");
+			tree.SelectedNode = tree.Nodes.Find(trigger, true)[0];
+		});
+		return editor;
+	}
+
+	// The editor's messages are tool tips on the refused box.
+	internal static string[] Tips(MainForm3 editor, string box) => Ui.Do(() => typeof(MainForm3).GetFields(BindingFlags.NonPublic | BindingFlags.Instance).Where(f => f.FieldType == typeof(ToolTip)).Select(f => ((ToolTip)f.GetValue(editor)).GetToolTip(Ui.Find(editor, box))).Where(t => t != "").ToArray());
+
+	internal static bool CanCreate(MainForm3 editor) => Ui.Do(() => Ui.Find(editor, "trayNewItem").Enabled);
+
+	internal static void Cancel(MainForm3 editor)
+	{
+		Modal(() => Press(editor, "addButton"), Say("Yes"));
+	}
+
+	[Fact]
+	public void RuleEditorRefusesAnInvalidNumberWithItsMessageAndKeepsCreateOff()
+	{
+		MainForm2 form = OpenRulesWindow();
+		MainForm3 editor = NewRule(form, "ta checks", "UserInput");
+		Type(editor, "UserInput", "12a");
+		Assert.False(CanCreate(editor));
+		Assert.Contains("Only digits are allowed here. Please enter a number.", Tips(editor, "UserInput"));
+		Type(editor, "UserInput", "30");
+		Assert.True(CanCreate(editor));
+		Cancel(editor);
+		Ui.Do(() => form.Close());
+		Ui.WaitUntil(() => form.IsDisposed || !form.Visible);
+	}
+
+	// message: null when Create turns on; else Create stays off and the message (if any) shows on one of the boxes.
+	[Theory]
+	[InlineData("", "UserInput", "UserInput", "30", null, null, "Please enter a name for the rule.")]
+	[InlineData("ta net", "NetworkConnections", "addressBox", "bad host!", "hourText", "80", "The host name or IP address is not valid. Please enter a valid address.")]
+	[InlineData("ta net", "NetworkConnections", "addressBox", "localhost", "hourText", "70000", "The port number is not valid. Please enter a number from 0 to 65535.")]
+	[InlineData("ta net", "NetworkConnections", "addressBox", "localhost", "hourText", "8o", "Only digits are allowed here. Please enter a number.")]
+	[InlineData("ta net", "NetworkConnections", "addressBox", "localhost", "hourText", "8080", null)]
+	[InlineData("ta command", "UserInput", "UserInput", "30", "commandPathInput", "bin/true", "")]
+	[InlineData("ta command", "UserInput", "UserInput", "30", "commandPathInput", "/bin/true", null)]
+	public void RuleEditorChecksNameHostPortAndProgramPath(string name, string trigger, string box1, string text1, string box2, string text2, string message)
+	{
+		MainForm2 form = OpenRulesWindow();
+		MainForm3 editor = NewRule(form, name, trigger);
+		if (box2 == "commandPathInput")
+		{
+			Ui.Do(() => ((ComboBox)Ui.Find(editor, "actionCombo")).SelectedItem = "Custom command");
+		}
+		Type(editor, box1, text1);
+		if (box2 != null)
+		{
+			Type(editor, box2, text2);
+		}
+		Assert.Equal(message == null, CanCreate(editor));
+		if (!string.IsNullOrEmpty(message))
+		{
+			Assert.Contains(message, Tips(editor, box1).Concat(Tips(editor, box2 ?? box1)));
+		}
+		Cancel(editor);
+		Ui.Do(() => form.Close());
+		Ui.WaitUntil(() => form.IsDisposed || !form.Visible);
+	}
+
+	[Fact]
+	public void NextAvailableNameCountsOnAndExistsCanLeaveTheEnabledProfileOut()
+	{
+		var profiles = new List<Profile> { new Profile("Work", 1, new List<Rule>()), new Profile("Work (2)", 2, new List<Rule>()), new Profile("Home", 3, new List<Rule>()) };
+		Profile.SetAsEnabled(profiles, "Home");
+		Assert.Equal("Work (3)", Profile.GetNextAvailableName(profiles, "Work"));
+		Assert.Equal("Night", Profile.GetNextAvailableName(profiles, "Night"));
+		Assert.True(Profile.Exists(profiles, "Home", true));
+		Assert.False(Profile.Exists(profiles, "Home", false));
+		Assert.True(Profile.Exists(profiles, "Work", false));
+	}
+
+	internal static ProfileActivityPeriod Period(int fromMinutes, int toMinutes, int dayOffset)
+	{
+		var period = new ProfileActivityPeriod();
+		DateTime now = DateTime.Now;
+		period.SetUserDateWeekDays(Enumerable.Range(0, 7).ToDictionary(d => d, d => d == (int)now.AddDays(dayOffset).DayOfWeek));
+		period.SetTimeFromTo(now.AddMinutes(fromMinutes), now.AddMinutes(toMinutes));
+		return period;
+	}
+
+	[Theory]
+	[InlineData(-1, 60, 0, true)]
+	[InlineData(-1, 60, 1, false)]
+	[InlineData(1, 60, 0, false)]
+	[InlineData(-1, -2, 0, true)]
+	[InlineData(1, -1, 0, false)]
+	public void ActivityPeriodHoldsOnItsWeekdaysBetweenItsTimesAlsoAcrossMidnight(int fromMinutes, int toMinutes, int dayOffset, bool inside)
+	{
+		Assert.Equal(inside, ProfileActivityPeriod.CheckIfInActivityPeriod(new List<ProfileActivityPeriod> { Period(-600, -599, 1), Period(fromMinutes, toMinutes, dayOffset) }));
+	}
+
+	[Theory]
+	[InlineData(0, 0, "yes")]
+	[InlineData(1, 0, "no")]
+	[InlineData(2, 0, "weekday")]
+	[InlineData(2, 1, "weekend")]
+	[InlineData(3, 0, "weekend")]
+	[InlineData(3, 1, "weekday")]
+	[InlineData(2, 2, "yes")]
+	[InlineData(3, 2, "no")]
+	public void ProfileStatusFollowsItsStatusMenuTheWeekdayAndItsPeriods(int menu, int subMenu, string expected)
+	{
+		var profile = new Profile("ta", 1, new List<Rule>());
+		profile.SetStatusMenu(menu, subMenu);
+		profile.SetProfileActivityPeriodActive(new List<ProfileActivityPeriod> { Period(-1, 60, 0) });
+		profile.SetProfileActivityPeriodInactive(new List<ProfileActivityPeriod> { Period(-1, 60, 0) });
+		bool weekday = DateTime.Now.DayOfWeek != DayOfWeek.Saturday && DateTime.Now.DayOfWeek != DayOfWeek.Sunday;
+		Assert.Equal(expected == "yes" || (expected == "weekday" && weekday) || (expected == "weekend" && !weekday), Profile.CheckAndSetupProfileStatus(profile));
+	}
+
+	// A rule can only be enabled again while its trigger can still come: a one-time date or a period since its
+	// creation that has passed makes it invalid, with the reason.
+	[Theory]
+	[InlineData(0, -60, false)]
+	[InlineData(0, 1440, true)]
+	[InlineData(8, -2, false)]
+	[InlineData(8, 0, true)]
+	public void RuleIsValidOnlyWhileItsTriggerCanStillCome(int trigger, int minutes, bool valid)
+	{
+		var rule = new Rule(1, trigger, AutoStandByPro.Action.Sleep);
+		DateTime when = DateTime.Now.AddMinutes(minutes);
+		rule.trg.SetUserDateSelection(when, when, DateTime.Now, 1, Trigger.Once);
+		rule.trg.SetAfterPeriod("1", "minute(s)", when);
+		string reason = "";
+		Assert.Equal(valid, rule.IsValid(ref reason));
+		Assert.Equal(valid, reason == "");
+	}
+
+	[Fact]
+	public void RuleTriggerAndPeriodSettingsComeBackFromTheProfilesFile()
+	{
+		MainForm main = ProgramUnderTest.Main;
+		var network = new Rule(1, Trigger.NetworkConnections, AutoStandByPro.Action.Hibernate);
+		network.trg.SetNetworkConnection("*", "8080", "Incoming");
+		network.SetRule(Trigger.NetworkConnections, AutoStandByPro.Action.Hibernate, "Hibernate", "Connections on port 8080", "", "Parameters", "ta network", true, null);
+		network.SetStatus("No", "Yes", "No", true, false, true);
+		var dated = new Rule(2, Trigger.ByDate, AutoStandByPro.Action.Sleep);
+		DateTime when = new DateTime(2030, 1, 2, 3, 4, 5);
+		dated.trg.SetUserDateWeekDays(Enumerable.Range(0, 7).ToDictionary(d => d, d => d == 3));
+		dated.trg.SetUserDateSelection(when, when, when, 2, Trigger.Week);
+		dated.trg.SetHttpPost("http://localhost/", "ok", "contains", new List<string[]> { new[] { "name", "value" } });
+		var profile = new Profile("ta saved", 4, new List<Rule> { network, dated });
+		profile.SetStatusMenu(3, 2);
+		profile.SetProfileActivityPeriodInactive(new List<ProfileActivityPeriod> { Period(-1, 60, 0) });
+		string path = Path.Combine(TestEnvironment.Root, "ta-roundtrip.asbp");
+
+		Assert.True(Ui.Do(() => main.SaveCompressed(new List<Profile> { profile }, path)));
+		Profile loaded = Ui.Do(() => main.LoadListGz<Profile>(path)).Single();
+		Assert.Equal(new[] { 3, 2 }, loaded.GetActiveStatusMenu());
+		Assert.False(Profile.CheckAndSetupProfileStatus(loaded));
+		Rule[] rules = loaded.GetRules().ToArray();
+		Assert.Equal(new[] { "*", "8080", "Incoming" }, rules[0].trg.GetNetworkConnection());
+		Assert.Equal(new[] { "ta network", "Connections on port 8080", "Hibernate", "No", "Yes", "No" }, new[] { rules[0].GetRuleName(), rules[0].GetTrigger(), rules[0].GetAction() }.Concat(rules[0].GetStatus()));
+		Assert.Equal(new[] { false, true, false, true, false, true }, rules[0].GetStatus2().Concat(new[] { rules[0].ResetAfterExecution }));
+		Assert.Equal(when, rules[1].trg.GetUserDateSelection()[0].Date + rules[1].trg.GetUserDateSelection()[1].TimeOfDay);
+		Assert.Equal(new[] { 2, Trigger.Week }, rules[1].trg.GetUserDateRepeat());
+		Assert.Equal(new[] { 3 }, rules[1].trg.GetUserDateWeekDays().Where(d => d.Value).Select(d => d.Key));
+		Assert.Equal(new[] { "name", "value" }, ((List<string[]>)rules[1].trg.GetHttpPost()[3]).Single());
+	}
+}
