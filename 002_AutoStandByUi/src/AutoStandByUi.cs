@@ -343,6 +343,7 @@ namespace AutoStandByUi
 			eventsGrid.AllowUserToResizeColumns = false;
 			eventsGrid.Columns[0].Width = 220;
 			eventsGrid.Columns[1].Width = 90;
+			eventsGrid.Rows.Add();
 			SetColumnsNotSortable(eventsGrid, 2);
 		}
 

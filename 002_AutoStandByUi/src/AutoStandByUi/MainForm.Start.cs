@@ -117,7 +117,7 @@ namespace AutoStandByUi
                 trayCount = appSettings.NumOfSystemTray;
                 trayLimit = appSettings.MaximumNumbersShowonSystemTray;
                 sampleIntervalMs = appSettings.TimerInterval;
-                ShowTrayIcon = appSettings.DefaultExecutionAction;
+                ShowTrayIcon = appSettings.DisableRuleOnUserRequest;
                 ShowStatusBar = appSettings.DefaultExecutionAction;
                 activeByDefault = appSettings.ForceExecutionQuickRule;
                 ConfirmExit2 = appSettings.ResetAfterResume;

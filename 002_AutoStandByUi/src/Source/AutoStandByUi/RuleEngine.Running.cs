@@ -426,19 +426,19 @@ namespace AutoStandByUi
             }
             else if (action == Action.LogoffCurrentUser)
             {
-                done = PowerManager2.LogOff();
+                done = PowerManager2.a(force);
             }
             else if (action == Action.LockComputer)
             {
-                done = PowerManager2.a(force);
+                done = PowerManager2.LogOff();
             }
             else if (action == Action.Restart)
             {
-                done = PowerManager2.B(force);
+                done = PowerManager2.b(force);
             }
             else if (action == Action.Shutdown || action == Action.ShutdownAndInstallUpdates)
             {
-                done = PowerManager2.b(force);
+                done = PowerManager2.B(force);
             }
             else if (action == Action.CustomCommand)
             {
