@@ -69,8 +69,8 @@ internal static class Ui
 
 	public static T OpenForm<T>(int seconds = 20) where T : Form => WaitFor(() => Application.OpenForms.OfType<T>().FirstOrDefault(), seconds);
 
-	// The first open window whose type is not one of the program's own (Mono's message box).
-	public static Form MessageBoxForm(int seconds = 20) => WaitFor(() => Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Assembly == typeof(Form).Assembly), seconds);
+	// The message box that is open (Mono's MessageBoxForm; the tray balloon is a form too).
+	public static Form MessageBoxForm(int seconds = 20) => WaitFor(() => Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "MessageBoxForm" && f.Visible), seconds);
 
 	public static Control Find(Control root, string name) => root.Controls.Find(name, true).FirstOrDefault();
 
