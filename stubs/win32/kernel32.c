@@ -12,16 +12,6 @@
 static char timer_names[TIMERS][64];
 static uint32_t execution_state = 0x80000000;
 
-static void ascii(const uint16_t *text, char *out, int size)
-{
-	int i = 0;
-	while (text && text[i] && i < size - 1) {
-		out[i] = (char)text[i];
-		i++;
-	}
-	out[i] = 0;
-}
-
 static const char *timer_name(void *timer)
 {
 	intptr_t i = (intptr_t)timer - 0x100;
@@ -32,7 +22,7 @@ void *CreateWaitableTimerW(void *attributes, int manual_reset, const uint16_t *n
 {
 	char text[64];
 	int i;
-	ascii(name, text, sizeof text);
+	stub_ascii(name, text, sizeof text);
 	for (i = 0; i < TIMERS && timer_names[i][0] && strcmp(timer_names[i], text); i++)
 		;
 	if (i == TIMERS)

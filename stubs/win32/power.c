@@ -33,16 +33,6 @@ static struct { uint32_t id; const char *name; uint32_t ac, dc; } settings[] = {
 
 static uint8_t hibernation_on = 1;
 
-static void ascii(const uint16_t *text, char *out, int size)
-{
-	int i = 0;
-	while (text && text[i] && i < size - 1) {
-		out[i] = (char)text[i];
-		i++;
-	}
-	out[i] = 0;
-}
-
 static int find(const GUID *setting)
 {
 	for (int i = 0; i < (int)(sizeof settings / sizeof settings[0]); i++)
@@ -182,7 +172,7 @@ int OpenProcessToken(void *process, uint32_t access, void **token)
 int LookupPrivilegeValueW(const uint16_t *system, const uint16_t *name, int64_t *luid)
 {
 	char text[64];
-	ascii(name, text, sizeof text);
+	stub_ascii(name, text, sizeof text);
 	*luid = 19;
 	stub_log("advapi32 LookupPrivilegeValue %s", text);
 	return 1;

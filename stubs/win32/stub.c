@@ -1,5 +1,6 @@
 /* Call log shared by the Win32 stand-in entry points (see stub.h). */
 #include <stdarg.h>
+#include <stdint.h>
 #include <stdio.h>
 #include <stdlib.h>
 #include "stub.h"
@@ -16,4 +17,15 @@ void stub_log(const char *fmt, ...)
 	va_end(ap);
 	fputc('\n', f);
 	fclose(f);
+}
+
+/* A UTF-16 Windows string as ASCII, for the log. */
+void stub_ascii(const uint16_t *text, char *out, int size)
+{
+	int i = 0;
+	while (text && text[i] && i < size - 1) {
+		out[i] = (char)text[i];
+		i++;
+	}
+	out[i] = 0;
 }
