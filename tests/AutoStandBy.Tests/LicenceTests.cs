@@ -4,7 +4,6 @@ using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Net;
-using System.Reflection;
 using System.Text;
 using System.Threading;
 using System.Windows.Forms;
@@ -13,7 +12,7 @@ using AutoStandByPro;
 using AutoStandByUi;
 using Xunit;
 
-public class LicenceTests
+public class LicenceTests : UiTest
 {
 	[Fact]
 	public void TrialAndKeyAreRefusedByTheServerAndTheProgramStaysUnlicensed()
@@ -24,14 +23,12 @@ public class LicenceTests
 		Process server = StartServer(requests);
 		try
 		{
-			InfoDialog dialog = OpenLicenceWindow(main);
-			Ui.Post(() => Button(dialog, "Start trial").PerformClick());
-			Assert.StartsWith("The trial could not be started: the licence server refused", CloseMessageBox());
-			Ui.Do(() => dialog.Controls.OfType<TextBox>().Single(box => !box.ReadOnly).Text = "TD-0000-KEY");
-			Ui.Post(() => Button(dialog, "Activate").PerformClick());
-			Assert.StartsWith("The licence key could not be activated: the licence server refused", CloseMessageBox());
-			Assert.Contains("is not licensed on this computer", Ui.Do(() => string.Join("\n", dialog.Controls.OfType<Label>().Select(label => label.Text))));
-			Ui.Do(() => dialog.Close());
+			LicenceWindow(dialog =>
+			{
+				Ui.Modal(() => Button(dialog, "Start trial").PerformClick(), () => Assert.StartsWith("The trial could not be started: the licence server refused", Ui.Answer("OK")));
+				Activate(dialog, "TD-0000-KEY", "The licence key could not be activated: the licence server refused");
+				Assert.Contains("is not licensed on this computer", Ui.Do(() => string.Join("\n", dialog.Controls.OfType<Label>().Select(label => label.Text))));
+			});
 			lock (requests)
 			{
 				Assert.Contains(requests, line => line.StartsWith("POST /trial.php hwid=" + hardwareId + "&action=trial"));
@@ -45,10 +42,12 @@ public class LicenceTests
 		Assert.Contains("The licence server refused the request: Refused by the licence server stand-in", ProgramUnderTest.LogText());
 		Assert.False(MainForm.IsRunning);
 
-		Ui.Post(() => MenuItem(main, "licenseSettingsItem").PerformClick());
-		SettingsForm settings = Ui.OpenForm<SettingsForm>();
-		Assert.False(Ui.Do(() => Ui.Find(settings, "userActivityCheckBox").Enabled));
-		Ui.Do(() => settings.Close());
+		Ui.Modal(() => Ui.MenuItem(main, "licenseSettingsItem").PerformClick(), () =>
+		{
+			SettingsForm settings = Ui.OpenForm<SettingsForm>();
+			Assert.False(Ui.Do(() => Ui.Find(settings, "userActivityCheckBox").Enabled));
+			Ui.Do(() => settings.Close());
+		});
 	}
 
 	[Fact]
@@ -57,18 +56,13 @@ public class LicenceTests
 		MainForm main = ProgramUnderTest.Main;
 		string hardwareId = MainForm.GetHardwareId();
 		string file = Path.Combine(TestEnvironment.Root, "OfflineRegistration-td.xml");
-		Ui.Post(() => MenuItem(main, "importLicenseItem").PerformClick());
-		ChooseFile(file);
-		Assert.Contains(MainForm.RootKey, CloseMessageBox());
+		Ui.Modal(() => Ui.MenuItem(main, "importLicenseItem").PerformClick(), () => Ui.ChooseFile(file), () => Assert.Contains(MainForm.RootKey, Ui.Answer("OK")));
 		using (var stream = File.OpenRead(file))
 		{
 			Assert.Equal(hardwareId, ((OfflineRegistration)new XmlSerializer(typeof(OfflineRegistration)).Deserialize(stream)).HardwareID);
 		}
 
-		InfoDialog dialog = OpenLicenceWindow(main);
-		Ui.Post(() => Button(dialog, "Registration page").PerformClick());
-		CloseMessageBox();
-		Ui.Do(() => dialog.Close());
+		LicenceWindow(dialog => Ui.Modal(() => Button(dialog, "Registration page").PerformClick(), Ui.Say("OK")));
 		Assert.Contains("Registration page address: https://www.autostandbypro.example/register?product=AutoStandByPro&hwid=" + hardwareId, ProgramUnderTest.LogText());
 	}
 
@@ -96,11 +90,7 @@ public class LicenceTests
 		int logLength = ProgramUnderTest.LogText().Length;
 		try
 		{
-			InfoDialog dialog = OpenLicenceWindow(main);
-			Ui.Do(() => dialog.Controls.OfType<TextBox>().Single(box => !box.ReadOnly).Text = "TD-1111-KEY");
-			Ui.Post(() => Button(dialog, "Activate").PerformClick());
-			Assert.StartsWith("The licence key could not be activated", CloseMessageBox());
-			Ui.Do(() => dialog.Close());
+			LicenceWindow(dialog => Activate(dialog, "TD-1111-KEY", "The licence key could not be activated"));
 		}
 		finally
 		{
@@ -123,9 +113,7 @@ public class LicenceTests
 		string file = Path.Combine(TestEnvironment.Root, "licence-" + licenseKey + ".xml");
 		MainForm.SaveLicenseFile(licence, file);
 		int logLength = ProgramUnderTest.LogText().Length;
-		Ui.Post(() => MenuItem(main, "infoOptionItem").PerformClick());
-		ChooseFile(file);
-		Assert.Contains("holds no valid licence for this computer", CloseMessageBox());
+		Ui.Modal(() => Ui.MenuItem(main, "infoOptionItem").PerformClick(), () => Ui.ChooseFile(file), () => Assert.Contains("holds no valid licence for this computer", Ui.Answer("OK")));
 		Assert.Contains(logged, ProgramUnderTest.LogText().Substring(logLength));
 		Assert.False(MainForm.IsRunning);
 	}
@@ -158,40 +146,21 @@ public class LicenceTests
 		return server;
 	}
 
-	private static ToolStripMenuItem MenuItem(MainForm main, string name) => Ui.MenuItem(main.Controls.OfType<MenuStrip>().First(), name);
+	// On the UI thread.
+	private static Button Button(Form form, string text) => form.Controls.OfType<Button>().First(button => button.Text == text);
 
-	private static Button Button(Form form, string text) => Ui.Do(() => form.Controls.OfType<Button>().First(button => button.Text == text));
-
-	// Help > Activate the licence > Online.
-	private static InfoDialog OpenLicenceWindow(MainForm main)
+	// Help > Activate the licence > Online: takes the steps in the licence window, then closes it.
+	private static void LicenceWindow(Action<InfoDialog> steps) => Ui.Modal(() => Ui.MenuItem(ProgramUnderTest.Main, "infoItem").PerformClick(), () =>
 	{
-		Ui.Post(() => MenuItem(main, "infoItem").PerformClick());
 		InfoDialog dialog = Ui.OpenForm<InfoDialog>();
-		Ui.WaitUntil(() => dialog.Visible);
-		return dialog;
-	}
+		steps(dialog);
+		Ui.Do(() => dialog.Close());
+	});
 
-	// Closes Mono's message box and returns its text.
-	private static string CloseMessageBox()
+	// Enters the key in the licence window, activates it and reads the refusal.
+	private static void Activate(InfoDialog dialog, string key, string refusal)
 	{
-		Form box = Ui.MessageBoxForm();
-		Ui.WaitUntil(() => box.Visible);
-		return Ui.Do(() =>
-		{
-			box.DialogResult = DialogResult.OK;
-			return (string)box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(box);
-		});
-	}
-
-	// Types the file name into Mono's file dialog and accepts it.
-	private static void ChooseFile(string path)
-	{
-		Form dialog = Ui.MessageBoxForm();
-		Ui.WaitUntil(() => dialog.Visible);
-		Ui.Do(() =>
-		{
-			dialog.Controls.OfType<ComboBox>().First(box => box.GetType() == typeof(ComboBox) && box.DropDownStyle == ComboBoxStyle.DropDown).Text = path;
-			((Button)dialog.AcceptButton).PerformClick();
-		});
+		Ui.Do(() => dialog.Controls.OfType<TextBox>().Single(box => !box.ReadOnly).Text = key);
+		Ui.Modal(() => Button(dialog, "Activate").PerformClick(), () => Assert.StartsWith(refusal, Ui.Answer("OK")));
 	}
 }

@@ -92,19 +92,9 @@ internal static class Monitoring
 	public static int Count(string text) => Regex.Matches(ProgramUnderTest.LogText(), Regex.Escape(text)).Count;
 
 	public static int Calls(string call) => Regex.Matches(TestEnvironment.Win32Calls(), Regex.Escape(call)).Count;
-
-	public static void Click(Control form, string name) => Ui.Do(() => ((Button)Ui.Find(form, name)).PerformClick());
-
-	// Answers the message box that is open (Mono's MessageBoxForm; its balloon tips are forms too).
-	public static void Answer(DialogResult result)
-	{
-		Form box = Ui.WaitFor(() => Application.OpenForms.Cast<Form>().FirstOrDefault(form => form.GetType().Name == "MessageBoxForm"));
-		Ui.Do(() => box.Controls.OfType<Button>().First(button => button.Text.Replace("&", string.Empty) == result.ToString()).PerformClick());
-		Ui.WaitUntil(() => !Application.OpenForms.Cast<Form>().Contains(box));
-	}
 }
 
-public class MonitoringTests
+public class MonitoringTests : UiTest
 {
 	private const string Sleep = "powrprof SetSuspendState sleep";
 
@@ -113,9 +103,9 @@ public class MonitoringTests
 	{
 		List<Rule> found = Monitoring.SavedRules();
 		int sleeps = Monitoring.Calls(Sleep);
-		Ui.Post(() => Ui.MenuItem((MenuStrip)Ui.Find(Monitoring.Main, "mainMenu"), "fileOpenItem").PerformClick());
+		Ui.Do(() => Ui.MenuItem(Monitoring.Main, "fileOpenItem").PerformClick());
 		MainForm2 window = Ui.OpenForm<MainForm2>();
-		Monitoring.Click(window, "trayNewItem");
+		Ui.Click(window, "trayNewItem");
 		MainForm3 editor = Ui.OpenForm<MainForm3>();
 		Ui.Do(() =>
 		{
@@ -126,15 +116,13 @@ public class MonitoringTests
 			((ComboBox)Ui.Find(editor, "messageCombo")).SelectedItem = "second(s)";
 			var tree = (TreeView)Ui.Find(editor, "ruleTree");
 			tree.SelectedNode = tree.Nodes.Find("UserInput", true)[0];
-			((Button)Ui.Find(editor, "trayNewItem")).PerformClick();
+			Ui.Press(editor, "trayNewItem");
 		});
-		Ui.Post(() => ((Button)Ui.Find(window, "saveButton")).PerformClick());
-		Monitoring.Answer(DialogResult.Yes);
-		Monitoring.Answer(DialogResult.OK);
+		Ui.Modal(() => Ui.Press(window, "saveButton"), Ui.Say("Yes"), Ui.Say("OK"));
 		CountdownForm countdown = Ui.OpenForm<CountdownForm>();
 		Ui.WaitUntil(() => Monitoring.Status()[0] == "tb idle");
 		Assert.Equal(sleeps, Monitoring.Calls(Sleep));
-		Monitoring.Click(countdown, "OK");
+		Ui.Click(countdown, "OK");
 		Ui.WaitUntil(() => Monitoring.Calls(Sleep) == sleeps + 1);
 		Monitoring.Monitor(found);
 	}
@@ -149,7 +137,7 @@ public class MonitoringTests
 		{
 			CountdownForm countdown = Ui.OpenForm<CountdownForm>();
 			Assert.StartsWith(skipText, Ui.Do(() => Ui.Find(countdown, "Skip").Text));
-			Monitoring.Click(countdown, "Skip");
+			Ui.Click(countdown, "Skip");
 			Ui.WaitUntil(() => !countdown.Visible);
 			Thread.Sleep(1500);
 			Assert.Empty(Application.OpenForms.OfType<CountdownForm>());

@@ -6,37 +6,44 @@ using System.Windows.Forms;
 using AutoStandByPro;
 using AutoStandByUi;
 using Xunit;
+using Action = System.Action;
 
-public class PowerWindowTests
+public class PowerWindowTests : UiTest
 {
-	private static void Click(Control root, string name) => ((Button)Ui.Find(root, name)).PerformClick();
+	private static void ToolsMenu(string item) => Ui.MenuItem(ProgramUnderTest.Main, item).PerformClick();
 
-	private static void ToolsMenu(string item) => Ui.Post(() => Ui.MenuItem((MenuStrip)Ui.Find(ProgramUnderTest.Main, "mainMenu"), item).PerformClick());
-
-	// Opens the wake timer list from the Tools menu, agreeing when the program offers to switch wake timers on.
-	private static WakeTimerListForm OpenWakeTimers()
+	// Opens the wake timer list from the Tools menu, agreeing when the program offers to switch wake timers on, takes the
+	// steps in it, then saves and closes it.
+	private static void WakeTimers(System.Action<WakeTimerListForm> steps) => Ui.Modal(() => ToolsMenu("powerSaveMenuItem"), () =>
 	{
-		ToolsMenu("powerSaveMenuItem");
-		if (!(Ui.WaitFor(() => Application.OpenForms.OfType<WakeTimerListForm>().FirstOrDefault() ?? MessageBoxAnswer.Find()) is WakeTimerListForm))
+		if (!(Ui.WaitFor(() => Ui.Open<WakeTimerListForm>() ?? Ui.OpenMessageBox()) is WakeTimerListForm))
 		{
-			MessageBoxAnswer.Click("Yes");
-			MessageBoxAnswer.Click("OK");
+			Ui.Answer("Yes");
+			Ui.Answer("OK");
 		}
-		return Ui.OpenForm<WakeTimerListForm>();
-	}
+		WakeTimerListForm list = Ui.OpenForm<WakeTimerListForm>();
+		steps(list);
+		Ui.Modal(() => Ui.Press(list, "buSave"), Ui.Say("OK"));
+	});
 
-	private static void SetWakeTime(WakeTimerEditForm editor, DateTime at)
+	// Clicks a button of the list on its first row; answers what it opens.
+	private static void OnFirstRow(WakeTimerListForm list, string button, Action answer) => Ui.Modal(() =>
 	{
-		((DateTimePicker)Ui.Find(editor, "date")).Value = at.Date;
-		((DateTimePicker)Ui.Find(editor, "time")).Value = at;
-	}
+		((DataGridView)Ui.Find(list, "dgvWakeUpTime")).Rows[0].Selected = true;
+		Ui.Press(list, button);
+	}, answer);
 
-	private static void SaveAndClose(WakeTimerListForm list)
+	// Sets the wake time in the timer editor that shows and applies it.
+	private static Action WakeAt(DateTime at) => () =>
 	{
-		Ui.Post(() => Click(list, "buSave"));
-		MessageBoxAnswer.Click("OK");
-		Ui.WaitUntil(() => !list.Visible);
-	}
+		WakeTimerEditForm editor = Ui.OpenForm<WakeTimerEditForm>();
+		Ui.Do(() =>
+		{
+			((DateTimePicker)Ui.Find(editor, "date")).Value = at.Date;
+			((DateTimePicker)Ui.Find(editor, "time")).Value = at;
+			Ui.Press(editor, "buttonApply");
+		});
+	};
 
 	private static string ArmedSeconds(string log, string timer) => Regex.Matches(log, "SetWaitableTimer " + timer + @" in (\d+) s").Cast<Match>().Last().Groups[1].Value;
 
@@ -44,37 +51,32 @@ public class PowerWindowTests
 	public void WakeTimerAddedAndSavedIsArmedThenEditedAndDeleted()
 	{
 		DateTime at = DateTime.Now.AddHours(2);
-		WakeTimerListForm list = OpenWakeTimers();
-		Ui.Post(() => Click(list, "buttonApply"));
-		WakeTimerEditForm editor = Ui.OpenForm<WakeTimerEditForm>();
-		Ui.Do(() => { SetWakeTime(editor, at); Click(editor, "buttonApply"); });
-		Assert.Equal(1, Ui.Do(() => ((DataGridView)Ui.Find(list, "dgvWakeUpTime")).Rows.Count));
-		SaveAndClose(list);
+		WakeTimers(list =>
+		{
+			Ui.Modal(() => Ui.Press(list, "buttonApply"), WakeAt(at));
+			Assert.Equal(1, Ui.Do(() => ((DataGridView)Ui.Find(list, "dgvWakeUpTime")).Rows.Count));
+		});
 		string timer = Regex.Matches(TestEnvironment.Win32Calls(), @"SetWaitableTimer (AutoStandBy_\d+)").Cast<Match>().Last().Groups[1].Value;
 		Assert.InRange(int.Parse(ArmedSeconds(TestEnvironment.Win32Calls(), timer)), 7190, 7200);
 
-		list = OpenWakeTimers();
-		Ui.Post(() => { ((DataGridView)Ui.Find(list, "dgvWakeUpTime")).Rows[0].Selected = true; Click(list, "buEdit"); });
-		editor = Ui.OpenForm<WakeTimerEditForm>();
-		Ui.Do(() => { SetWakeTime(editor, at.AddHours(1)); Click(editor, "buttonApply"); });
-		SaveAndClose(list);
+		WakeTimers(list => OnFirstRow(list, "buEdit", WakeAt(at.AddHours(1))));
 		Assert.InRange(int.Parse(ArmedSeconds(TestEnvironment.Win32Calls(), timer)), 10790, 10800);
 
 		int before = TestEnvironment.Win32Calls().Length;
-		list = OpenWakeTimers();
-		Ui.Post(() => { ((DataGridView)Ui.Find(list, "dgvWakeUpTime")).Rows[0].Selected = true; Click(list, "buDelete"); });
-		MessageBoxAnswer.Click("Yes");
-		Ui.WaitUntil(() => ((DataGridView)Ui.Find(list, "dgvWakeUpTime")).Rows.Count == 0, 5);
-		SaveAndClose(list);
+		WakeTimers(list =>
+		{
+			OnFirstRow(list, "buDelete", Ui.Say("Yes"));
+			Ui.WaitUntil(() => ((DataGridView)Ui.Find(list, "dgvWakeUpTime")).Rows.Count == 0, 5);
+		});
 		string calls = TestEnvironment.Win32Calls().Substring(before);
 		Assert.Contains("CancelWaitableTimer " + timer, calls);
 		Assert.DoesNotContain("SetWaitableTimer " + timer, calls);
 	}
 
+	// Each row's button switches its setting on the power stand-in and back; the rows end as the stand-in starts.
 	[Fact]
-	public void TimerSettingsRowsSwitchSleepHibernationAndWakeTimersOnThePowerStandIn()
+	public void TimerSettingsRowsSwitchSleepHibernationAndWakeTimersOnThePowerStandIn() => Ui.Modal(() => ToolsMenu("timerSetupItem"), () =>
 	{
-		ToolsMenu("timerSetupItem");
 		TimerSettingsForm form = Ui.OpenForm<TimerSettingsForm>();
 		DataGridView grid = Ui.Do(() => (DataGridView)Ui.Find(form, "dataGridView"));
 		string[] rows = Ui.Do(() => grid.Rows.Cast<DataGridViewRow>().Select(r => (string)r.Cells[2].Value).ToArray());
@@ -84,8 +86,7 @@ public class PowerWindowTests
 		{
 			int before = TestEnvironment.Win32Calls().Length;
 			string old = State(row);
-			Ui.Post(() => typeof(DataGridView).GetMethod("OnCellContentClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(grid, new object[] { new DataGridViewCellEventArgs(6, Array.IndexOf(rows, row)) }));
-			MessageBoxAnswer.Click("OK");
+			Ui.Modal(() => typeof(DataGridView).GetMethod("OnCellContentClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(grid, new object[] { new DataGridViewCellEventArgs(6, Array.IndexOf(rows, row)) }), Ui.Say("OK"));
 			Ui.WaitUntil(() => State(row) != old, 5);
 			return TestEnvironment.Win32Calls().Substring(before);
 		}
@@ -98,27 +99,22 @@ public class PowerWindowTests
 			Assert.Equal(state, State(row));
 		}
 
-		PressUntil("Sleep", "Apply");
-		Assert.Contains("PowerWriteDCValueIndex sleep after 0", Press("Sleep"));
-		Assert.Equal("Restore", State("Sleep"));
-		Assert.Contains("PowerWriteDCValueIndex sleep after 900", Press("Sleep"));
-		Assert.Equal("Apply", State("Sleep"));
+		// Presses the row's button twice from the state given: the first press makes the first call and shows the other
+		// state, the second makes the second call and shows the first state again.
+		void Switch(string row, string state, string first, string other, string second)
+		{
+			PressUntil(row, state);
+			Assert.Contains(first, Press(row));
+			Assert.Equal(other, State(row));
+			Assert.Contains(second, Press(row));
+			Assert.Equal(state, State(row));
+		}
 
-		PressUntil("Hibernation", "Disable");
-		Assert.Contains("SystemReserveHiberFile 0", Press("Hibernation"));
-		Assert.Equal("Enable", State("Hibernation"));
-		Assert.Contains("SystemReserveHiberFile 1", Press("Hibernation"));
-		Assert.Equal("Disable", State("Hibernation"));
-
-		PressUntil("Wake Timers", "Enable");
-		Assert.Contains("PowerWriteDCValueIndex allow wake timers 1", Press("Wake Timers"));
-		Assert.Equal("Disable", State("Wake Timers"));
-		Assert.Contains("PowerWriteDCValueIndex allow wake timers 0", Press("Wake Timers"));
-		Assert.Equal("Enable", State("Wake Timers"));
-
-		Ui.Do(() => Click(form, "btClose"));
-		Ui.WaitUntil(() => !form.Visible);
-	}
+		Switch("Sleep", "Apply", "PowerWriteDCValueIndex sleep after 0", "Restore", "PowerWriteDCValueIndex sleep after 900");
+		Switch("Hibernation", "Disable", "SystemReserveHiberFile 0", "Enable", "SystemReserveHiberFile 1");
+		Switch("Wake Timers", "Enable", "PowerWriteDCValueIndex allow wake timers 1", "Disable", "PowerWriteDCValueIndex allow wake timers 0");
+		Ui.Click(form, "btClose");
+	});
 
 	// The next wake time of each trigger, as the program arms it: once, ahead or passed (expired, so the timer is
 	// cancelled instead); hourly and daily after their start has passed (the next repeat); weekly on the next chosen day.
@@ -151,24 +147,5 @@ public class PowerWindowTests
 		{
 			Assert.InRange(int.Parse(ArmedSeconds(calls, "AutoStandBy_900")), seconds - 3, seconds);
 		}
-	}
-}
-
-// Mono's message box: its text, and a click on one of its buttons by the button's text.
-internal static class MessageBoxAnswer
-{
-	public static Form Find() => Application.OpenForms.Cast<Form>().LastOrDefault(f => f.GetType().Name == "MessageBoxForm" && f.Visible);
-
-	public static string Click(string button)
-	{
-		Form box = Ui.WaitFor(Find);
-		string text = Ui.Do(() =>
-		{
-			string shown = (string)box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(box);
-			box.Controls.OfType<Button>().First(b => b.Text == button).PerformClick();
-			return shown;
-		});
-		Ui.WaitUntil(() => !box.Visible);
-		return text;
 	}
 }

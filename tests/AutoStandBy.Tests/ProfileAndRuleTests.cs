@@ -3,28 +3,22 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Reflection;
-using System.Threading;
 using System.Windows.Forms;
 using AutoStandByPro;
 using AutoStandByUi;
 using Xunit;
 using Action = System.Action;
 
-public class ProfileAndRuleTests
+public class ProfileAndRuleTests : UiTest
 {
 	// Opens the profile and rule window from the main window's Profiles button.
 	internal static MainForm2 OpenRulesWindow()
 	{
-		MainForm main = ProgramUnderTest.Main;
-		Ui.Do(() => ((Button)Ui.Find(main, "applyButton")).PerformClick());
+		Ui.Click(ProgramUnderTest.Main, "applyButton");
 		return Ui.OpenForm<MainForm2>();
 	}
 
-	internal static void Click(Control root, string name) => Ui.Do(() => ((Button)Ui.Find(root, name)).PerformClick());
-
 	internal static IEnumerable<Control> All(Control root) => root.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(All(c)));
-
-	internal static ToolStripMenuItem Menu(Form form, string name) => Ui.MenuItem(form.Controls.OfType<MenuStrip>().First(), name);
 
 	// Enters a name in the profile-name dialog and confirms it.
 	internal static void NameDialog(string name)
@@ -34,18 +28,6 @@ public class ProfileAndRuleTests
 		{
 			All(dialog).OfType<TextBox>().First().Text = name;
 			All(dialog).OfType<Button>().First(b => b.Text == "OK").PerformClick();
-		});
-		Ui.WaitUntil(() => dialog.IsDisposed || !dialog.Visible);
-	}
-
-	// Picks a file in the (Mono) open or save file dialog that shows next.
-	internal static void ChooseFile(string path)
-	{
-		Form dialog = Box();
-		Ui.Do(() =>
-		{
-			All(dialog).First(c => c.GetType() == typeof(ComboBox) && ((ComboBox)c).DropDownStyle == ComboBoxStyle.DropDown).Text = path;
-			All(dialog).OfType<Button>().First(b => b.Text.Replace("&", "") == "Save" || b.Text.Replace("&", "") == "Open").PerformClick();
 		});
 		Ui.WaitUntil(() => dialog.IsDisposed || !dialog.Visible);
 	}
@@ -70,46 +52,6 @@ public class ProfileAndRuleTests
 		Raise(box, "OnKeyUp", new KeyEventArgs(Keys.End));
 	});
 
-	// The message box or file dialog (Mono's own forms) that shows; a file dialog stays open, hidden, after use.
-	internal static Form Box() => Ui.WaitFor(() => Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Assembly == typeof(Form).Assembly && f.Visible));
-
-	// Answers the message box that shows next; returns its caption.
-	internal static string Answer(string button)
-	{
-		Form box = Box();
-		string caption = Ui.Do(() => box.Text);
-		Ui.Do(() => box.Controls.OfType<Button>().First(b => b.Text.Replace("&", "") == button).PerformClick());
-		Ui.WaitUntil(() => box.IsDisposed || !box.Visible);
-		return caption;
-	}
-
-	internal static Action Say(string button) => () => Answer(button);
-
-	// Clicks something that opens message boxes or dialogs, takes the steps in them, and waits until the click has
-	// returned (a modal loop ends only after its box has gone).
-	internal static void Modal(Action click, params Action[] steps)
-	{
-		var done = new ManualResetEventSlim();
-		Ui.Post(() =>
-		{
-			try
-			{
-				click();
-			}
-			finally
-			{
-				done.Set();
-			}
-		});
-		foreach (Action step in steps)
-		{
-			step();
-		}
-		Assert.True(done.Wait(20000), "The click did not return.");
-	}
-
-	internal static void Press(Control root, string name) => ((Button)Ui.Find(root, name)).PerformClick();
-
 	internal static List<string[]> Rows(MainForm2 form) => Ui.Do(() => ((DataGridView)Ui.Find(form, "rulesGrid")).Rows.Cast<DataGridViewRow>().Select(r => r.Cells.Cast<DataGridViewCell>().Select(c => c.Value?.ToString()).ToArray()).ToList());
 
 	internal static void SelectRow(MainForm2 form, int index) => Ui.Do(() =>
@@ -132,13 +74,13 @@ public class ProfileAndRuleTests
 		});
 		Type(editor, "UserInput", seconds);
 		Assert.True(Ui.Do(() => Ui.Find(editor, "trayNewItem").Enabled));
-		Click(editor, "trayNewItem");
+		Ui.Click(editor, "trayNewItem");
 		Ui.WaitUntil(() => editor.IsDisposed);
 	}
 
 	internal static void SaveAndClose(MainForm2 form)
 	{
-		Modal(() => Press(form, "saveButton"), Say("Yes"), Say("OK"));
+		Ui.Modal(() => Ui.Press(form, "saveButton"), Ui.Say("Yes"), Ui.Say("OK"));
 		Assert.True(Ui.Do(() => form.IsDisposed));
 	}
 
@@ -150,17 +92,17 @@ public class ProfileAndRuleTests
 		int before = Rows(form).Count;
 		foreach (string name in new[] { "ta one", "ta two", "ta three" })
 		{
-			Click(form, "trayNewItem");
+			Ui.Click(form, "trayNewItem");
 			FillIdleRule(name, "999999");
 		}
 		SelectRow(form, before);
-		Click(form, "editButton");
+		Ui.Click(form, "editButton");
 		FillIdleRule("ta one edited", "888888");
-		Click(form, "toggleButton");
+		Ui.Click(form, "toggleButton");
 		SelectRow(form, before + 2);
-		Click(form, "moveUpButton");
+		Ui.Click(form, "moveUpButton");
 		SelectRow(form, before + 2);
-		Modal(() => Press(form, "deleteButton"), Say("Yes"));
+		Ui.Modal(() => Ui.Press(form, "deleteButton"), Ui.Say("Yes"));
 		List<string[]> rows = Rows(form).Skip(before).ToList();
 		Assert.Equal(new[] { "ta one edited", "ta three" }, rows.Select(r => r[1]));
 		Assert.Equal(new[] { "No", "Yes" }, rows.Select(r => r[6]));
@@ -176,7 +118,7 @@ public class ProfileAndRuleTests
 		for (int i = 0; i < 2; i++)
 		{
 			SelectRow(form, before);
-			Modal(() => Press(form, "deleteButton"), Say("Yes"));
+			Ui.Modal(() => Ui.Press(form, "deleteButton"), Ui.Say("Yes"));
 		}
 		SaveAndClose(form);
 		Assert.Equal(before, Profile.GetEnabledProfile(Ui.Do(() => main.LoadListGz<Profile>(main.profilePath))).GetRules().Count);
@@ -187,35 +129,35 @@ public class ProfileAndRuleTests
 	{
 		MainForm main = ProgramUnderTest.Main;
 		MainForm2 form = OpenRulesWindow();
-		string original = Ui.Do(() => Menu(form, "profileMenuItem").Text);
-		Modal(() => Menu(form, "newProfileMenuItem").PerformClick(), () => NameDialog("ta profile"));
-		Assert.Equal("ta profile", Ui.Do(() => Menu(form, "profileMenuItem").Text));
-		Modal(() => Menu(form, "renameProfileMenuItem").PerformClick(), () => NameDialog("ta renamed"));
-		Assert.Equal(new[] { "ta renamed" }, Ui.Do(() => Menu(form, "profileMenuMain").DropDownItems.OfType<ToolStripMenuItem>().Where(i => i.Checked).Select(i => i.Text).ToArray()));
+		string original = Ui.Do(() => Ui.MenuItem(form, "profileMenuItem").Text);
+		Ui.Modal(() => Ui.MenuItem(form, "newProfileMenuItem").PerformClick(), () => NameDialog("ta profile"));
+		Assert.Equal("ta profile", Ui.Do(() => Ui.MenuItem(form, "profileMenuItem").Text));
+		Ui.Modal(() => Ui.MenuItem(form, "renameProfileMenuItem").PerformClick(), () => NameDialog("ta renamed"));
+		Assert.Equal(new[] { "ta renamed" }, Ui.Do(() => Ui.MenuItem(form, "profileMenuMain").DropDownItems.OfType<ToolStripMenuItem>().Where(i => i.Checked).Select(i => i.Text).ToArray()));
 
 		string file = Path.Combine(TestEnvironment.Root, "ta-export.asbp");
-		Modal(() => Menu(form, "exportProfileMenuItem").PerformClick(), () => ChooseFile(file), Say("OK"));
+		Ui.Modal(() => Ui.MenuItem(form, "exportProfileMenuItem").PerformClick(), () => Ui.ChooseFile(file), Ui.Say("OK"));
 		Assert.Equal(new[] { "ta renamed" }, Ui.Do(() => main.LoadListGz<Profile>(file)).Select(p => p.GetName()));
 
-		Ui.Do(() => Menu(form, "profileMenuMain").DropDownItems.OfType<ToolStripMenuItem>().First(i => i.Text == original).PerformClick());
-		Assert.Equal(original, Ui.Do(() => Menu(form, "profileMenuItem").Text));
-		Modal(() => Menu(form, "importProfileMenuItem").PerformClick(), () => ChooseFile(file), Say("Yes"), Say("OK"));
-		Assert.Equal("ta renamed (2)", Ui.Do(() => Menu(form, "profileMenuItem").Text));
-		Assert.Subset(new HashSet<string>(Ui.Do(() => Menu(form, "profileMenuMain").DropDownItems.OfType<ToolStripMenuItem>().Select(i => i.Text).ToArray())), new HashSet<string> { original, "ta renamed", "ta renamed (2)" });
+		Ui.Do(() => Ui.MenuItem(form, "profileMenuMain").DropDownItems.OfType<ToolStripMenuItem>().First(i => i.Text == original).PerformClick());
+		Assert.Equal(original, Ui.Do(() => Ui.MenuItem(form, "profileMenuItem").Text));
+		Ui.Modal(() => Ui.MenuItem(form, "importProfileMenuItem").PerformClick(), () => Ui.ChooseFile(file), Ui.Say("Yes"), Ui.Say("OK"));
+		Assert.Equal("ta renamed (2)", Ui.Do(() => Ui.MenuItem(form, "profileMenuItem").Text));
+		Assert.Subset(new HashSet<string>(Ui.Do(() => Ui.MenuItem(form, "profileMenuMain").DropDownItems.OfType<ToolStripMenuItem>().Select(i => i.Text).ToArray())), new HashSet<string> { original, "ta renamed", "ta renamed (2)" });
 
-		Modal(() => Press(form, "closeButton"), Say("Yes"));
+		Ui.Modal(() => Ui.Press(form, "closeButton"), Ui.Say("Yes"));
 		Assert.DoesNotContain(Ui.Do(() => main.LoadListGz<Profile>(main.profilePath)), p => p.GetName().StartsWith("ta "));
 	}
 
 	// The activity schedule needs the activated program; unlicensed, its menu says so. The period editor is then
 	// opened on the window as that menu opens it, with a new profile's periods (the default Mon-Fri 9-17 period).
-	internal static void EditPeriods(MainForm2 form, Action<PeriodEditorForm, DataGridView> steps) => Modal(
+	internal static void EditPeriods(MainForm2 form, Action<PeriodEditorForm, DataGridView> steps) => Ui.Modal(
 		() => new PeriodEditorForm(form, new Profile("ta", 1, new List<Rule>()).GetProfileActivityPeriodActive(), true).ShowDialog(form),
 		() =>
 		{
 			PeriodEditorForm editor = Ui.OpenForm<PeriodEditorForm>();
 			steps(editor, (DataGridView)Ui.Find(editor, "dataGridViewProfiles"));
-			Modal(() => Press(editor, "Save"), Say("Yes"));
+			Ui.Modal(() => Ui.Press(editor, "Save"), Ui.Say("Yes"));
 		});
 
 	internal static string Day(DateTime time) => time.DayOfWeek.ToString().Substring(0, 3);
@@ -226,16 +168,16 @@ public class ProfileAndRuleTests
 	public void ProfileIsActiveOnlyInsideItsActivityPeriods()
 	{
 		MainForm2 form = OpenRulesWindow();
-		Modal(() => Menu(form, "activeCustomMenuItem").PerformClick(), () => Assert.Equal("Registration", Answer("OK")));
+		Ui.Modal(() => Ui.MenuItem(form, "activeCustomMenuItem").PerformClick(), () => Assert.StartsWith("The activity schedule of a profile is available in the activated version", Ui.Answer("OK")));
 		Assert.Empty(Ui.Do(() => Application.OpenForms.OfType<PeriodEditorForm>().ToArray()));
 
 		EditPeriods(form, (editor, grid) =>
 		{
 			ClickRow(grid, 0);
-			Modal(() => Press(editor, "Delete"), Say("Yes"), () => Assert.Equal("Delete Error", Answer("OK")));
+			Ui.Modal(() => Ui.Press(editor, "Delete"), Ui.Say("Yes"), () => Assert.Contains("The default activity period cannot be deleted", Ui.Answer("OK")));
 			ClickRow(grid, 0);
 			Ui.Do(() => All(editor).OfType<CheckBox>().Where(c => c.Name.Length == 3).ToList().ForEach(c => c.Checked = c.Name == Day(DateTime.Now.AddDays(1))));
-			Modal(() => Press(editor, "Update"), Say("OK"));
+			Ui.Modal(() => Ui.Press(editor, "Update"), Ui.Say("OK"));
 		});
 		Assert.Equal("Profile is inactive", Status(form));
 
@@ -249,23 +191,23 @@ public class ProfileAndRuleTests
 					((DateTimePicker)Ui.Find(editor, "dateTimePickerFrom")).Value = DateTime.Now.AddMinutes(-1);
 					((DateTimePicker)Ui.Find(editor, "dateTimePickerTo")).Value = DateTime.Now.AddHours(1);
 				});
-				Click(editor, "Add");
+				Ui.Click(editor, "Add");
 			}
 			Assert.Equal(3, Ui.Do(() => grid.Rows.Count));
 			ClickRow(grid, 2);
-			Modal(() => Press(editor, "Delete"), Say("Yes"));
+			Ui.Modal(() => Ui.Press(editor, "Delete"), Ui.Say("Yes"));
 			Assert.Equal(2, Ui.Do(() => grid.Rows.Count));
 		});
 		Assert.Equal("Profile is active", Status(form));
-		Assert.True(Ui.Do(() => Menu(form, "activeCustomMenuItem").Checked));
+		Assert.True(Ui.Do(() => Ui.MenuItem(form, "activeCustomMenuItem").Checked));
 
-		Modal(() => Press(form, "closeButton"), Say("Yes"));
+		Ui.Modal(() => Ui.Press(form, "closeButton"), Ui.Say("Yes"));
 	}
 
 	// Opens the rule editor for a new rule, enters a name and picks a trigger.
 	internal static MainForm3 NewRule(MainForm2 form, string name, string trigger)
 	{
-		Click(form, "trayNewItem");
+		Ui.Click(form, "trayNewItem");
 		MainForm3 editor = Ui.OpenForm<MainForm3>();
 		Type(editor, "fileText", name);
 		Ui.Do(() =>
@@ -281,9 +223,12 @@ public class ProfileAndRuleTests
 
 	internal static bool CanCreate(MainForm3 editor) => Ui.Do(() => Ui.Find(editor, "trayNewItem").Enabled);
 
-	internal static void Cancel(MainForm3 editor)
+	// Cancels the rule editor and closes the rule window.
+	internal static void Cancel(MainForm2 form, MainForm3 editor)
 	{
-		Modal(() => Press(editor, "addButton"), Say("Yes"));
+		Ui.Modal(() => Ui.Press(editor, "addButton"), Ui.Say("Yes"));
+		Ui.Do(() => form.Close());
+		Ui.WaitUntil(() => form.IsDisposed || !form.Visible);
 	}
 
 	[Fact]
@@ -296,9 +241,7 @@ public class ProfileAndRuleTests
 		Assert.Contains("Only digits are allowed here. Please enter a number.", Tips(editor, "UserInput"));
 		Type(editor, "UserInput", "30");
 		Assert.True(CanCreate(editor));
-		Cancel(editor);
-		Ui.Do(() => form.Close());
-		Ui.WaitUntil(() => form.IsDisposed || !form.Visible);
+		Cancel(form, editor);
 	}
 
 	// message: null when Create turns on; else Create stays off and the message (if any) shows on one of the boxes.
@@ -328,9 +271,7 @@ public class ProfileAndRuleTests
 		{
 			Assert.Contains(message, Tips(editor, box1).Concat(Tips(editor, box2 ?? box1)));
 		}
-		Cancel(editor);
-		Ui.Do(() => form.Close());
-		Ui.WaitUntil(() => form.IsDisposed || !form.Visible);
+		Cancel(form, editor);
 	}
 
 	[Fact]

@@ -4,33 +4,31 @@ using System.Windows.Forms;
 using AutoStandByPro;
 using AutoStandByUi;
 using Xunit;
+using Action = System.Action;
 
-public class SettingsTests
+public class SettingsTests : UiTest
 {
-	private static SettingsForm Open()
-	{
-		Ui.Post(() => Ui.MenuItem((MenuStrip)Ui.Find(ProgramUnderTest.Main, "mainMenu"), "licenseSettingsItem").PerformClick());
-		return Ui.OpenForm<SettingsForm>();
-	}
+	// Opens the settings window from the main menu, takes the steps in it and waits until it has closed.
+	private static void Settings(System.Action<SettingsForm> steps) => Ui.Modal(() => Ui.MenuItem(ProgramUnderTest.Main, "licenseSettingsItem").PerformClick(), () => steps(Ui.OpenForm<SettingsForm>()));
 
 	private static void ShowTab(Form form, string tab) => ((TabControl)Ui.Find(form, "tabControl")).SelectedTab = (TabPage)Ui.Find(form, tab);
 
-	private static void Click(Form form, string button) => Ui.Post(() => ((Button)Ui.Find(form, button)).PerformClick());
+	private static void Click(Form form, string button, Action answer) => Ui.Modal(() => Ui.Press(form, button), answer);
 
 	[Fact]
 	public void OptionsAppliedAreSavedAndReadBackThenATabsDefaultsReturnAfterAWarningAboutUnappliedChanges()
 	{
-		SettingsForm form = Open();
-		Ui.Do(() =>
+		Settings(form =>
 		{
-			ShowTab(form, "behaviourTab");
-			Ui.Find(form, "durationTextBox").Text = "7";
-			ShowTab(form, "rulesColorsTab");
-			((ComboBox)Ui.Find(form, "ruleFontStyleComboBox")).SelectedIndex = 3;
+			Ui.Do(() =>
+			{
+				ShowTab(form, "behaviourTab");
+				Ui.Find(form, "durationTextBox").Text = "7";
+				ShowTab(form, "rulesColorsTab");
+				((ComboBox)Ui.Find(form, "ruleFontStyleComboBox")).SelectedIndex = 3;
+			});
+			Click(form, "rulesColorsApplyButton", () => Assert.Equal("The settings have been saved and are now in use.", Ui.Answer("OK")));
 		});
-		Click(form, "rulesColorsApplyButton");
-		Assert.Equal("The settings have been saved and are now in use.", MessageBoxAnswer.Click("OK"));
-		Ui.WaitUntil(() => !form.Visible);
 		Assert.Contains("ConfimDuration", File.ReadAllText(MainForm.ConfigFilePath + "\\user.config"));
 		var saved = new ApplicationSettings();
 		Assert.Equal(7, saved.ConfimDuration);
@@ -38,22 +36,20 @@ public class SettingsTests
 		Assert.Equal(7, ProgramUnderTest.Main.GetAppSettings().ConfimDuration);
 
 		int defaultStyle = int.Parse((string)saved.Properties["RuleFontStyle"].DefaultValue);
-		form = Open();
-		foreach (string tab in new[] { "behaviour", "rulesColors" })
+		Settings(form =>
 		{
-			Ui.Do(() => ShowTab(form, tab + "Tab"));
-			Click(form, tab + "DefaultsButton");
-			MessageBoxAnswer.Click("Yes");
-		}
-		Ui.WaitUntil(() => ((ComboBox)Ui.Find(form, "ruleFontStyleComboBox")).SelectedIndex == defaultStyle);
-		Assert.Equal("10", Ui.Do(() => Ui.Find(form, "durationTextBox").Text));
-		Assert.Equal(Color.FromArgb(252, 252, 253).ToArgb(), Ui.Do(() => Ui.Find(form, "ruleCellColorTextBox").BackColor.ToArgb()));
-		Click(form, "rulesColorsCloseButton");
-		Assert.Contains("have not been applied yet", MessageBoxAnswer.Click("No"));
-		Assert.True(Ui.Do(() => form.Visible));
-		Click(form, "rulesColorsApplyButton");
-		MessageBoxAnswer.Click("OK");
-		Ui.WaitUntil(() => !form.Visible);
+			foreach (string tab in new[] { "behaviour", "rulesColors" })
+			{
+				Ui.Do(() => ShowTab(form, tab + "Tab"));
+				Click(form, tab + "DefaultsButton", Ui.Say("Yes"));
+			}
+			Ui.WaitUntil(() => ((ComboBox)Ui.Find(form, "ruleFontStyleComboBox")).SelectedIndex == defaultStyle);
+			Assert.Equal("10", Ui.Do(() => Ui.Find(form, "durationTextBox").Text));
+			Assert.Equal(Color.FromArgb(252, 252, 253).ToArgb(), Ui.Do(() => Ui.Find(form, "ruleCellColorTextBox").BackColor.ToArgb()));
+			Click(form, "rulesColorsCloseButton", () => Assert.Contains("have not been applied yet", Ui.Answer("No")));
+			Assert.True(Ui.Do(() => form.Visible));
+			Click(form, "rulesColorsApplyButton", Ui.Say("OK"));
+		});
 		saved = new ApplicationSettings();
 		Assert.Equal(10, saved.ConfimDuration);
 		Assert.Equal(defaultStyle, saved.RuleFontStyle);
@@ -63,19 +59,18 @@ public class SettingsTests
 	public void AConfirmationLongerThanTheGraceTimeIsRefusedAndNeitherUsedNorSaved()
 	{
 		int confirm = new ApplicationSettings().ConfimDuration;
-		SettingsForm form = Open();
-		Ui.Do(() =>
+		Settings(form =>
 		{
-			ShowTab(form, "behaviourTab");
-			Ui.Find(form, "durationTextBox").Text = "999";
+			Ui.Do(() =>
+			{
+				ShowTab(form, "behaviourTab");
+				Ui.Find(form, "durationTextBox").Text = "999";
+			});
+			Click(form, "behaviourApplyButton", () => Assert.StartsWith("The confirmation time must not be longer than the grace time", Ui.Answer("OK")));
+			Assert.Equal(confirm, new ApplicationSettings().ConfimDuration);
+			Assert.Equal(confirm, Ui.Do(() => ProgramUnderTest.Main.GetAppSettings().ConfimDuration));
+			Click(form, "behaviourCloseButton", Ui.Say("Yes"));
 		});
-		Click(form, "behaviourApplyButton");
-		Assert.StartsWith("The confirmation time must not be longer than the grace time", MessageBoxAnswer.Click("OK"));
-		Assert.Equal(confirm, new ApplicationSettings().ConfimDuration);
-		Assert.Equal(confirm, Ui.Do(() => ProgramUnderTest.Main.GetAppSettings().ConfimDuration));
-		Click(form, "behaviourCloseButton");
-		MessageBoxAnswer.Click("Yes");
-		Ui.WaitUntil(() => !form.Visible);
 	}
 
 	// Each settings object saves only what it changed: neither overwrites the other's change, and a value that was

@@ -8,15 +8,12 @@ using System.Windows.Forms;
 using AutoStandByUi;
 using Xunit;
 
-public class TrayTests
+public class TrayTests : UiTest
 {
 	private const string Sleep = "powrprof SetSuspendState sleep";
 
-	private static void Choose(string item)
-	{
-		var menu = (MenuStrip)Ui.Find(Monitoring.Main, "mainMenu");
-		Ui.Post(() => Ui.MenuItem(menu, item).PerformClick());
-	}
+	// Chooses the item and answers what it asks.
+	private static void Choose(string item, string answer) => Ui.Modal(() => Ui.MenuItem(Monitoring.Main, item).PerformClick(), Ui.Say(answer));
 
 	// Pausing closes a countdown that is open and keeps the rule from firing; resuming lets it count down again.
 	[Theory]
@@ -28,17 +25,15 @@ public class TrayTests
 		Monitoring.WithRules(() =>
 		{
 			CountdownForm countdown = Ui.OpenForm<CountdownForm>();
-			Choose(pauseItem);
-			Monitoring.Answer(DialogResult.OK);
+			Choose(pauseItem, "OK");
 			Ui.WaitUntil(() => !countdown.Visible);
 			Thread.Sleep(2500);
 			string[] status = Monitoring.Status();
 			Assert.Equal("Paused", status[0]);
 			Assert.StartsWith(timeLeft, status[1]);
 			Assert.Empty(Application.OpenForms.OfType<CountdownForm>());
-			Choose("pauseMenuItem");
-			Monitoring.Answer(DialogResult.OK);
-			Monitoring.Click(Ui.OpenForm<CountdownForm>(), "OK");
+			Choose("pauseMenuItem", "OK");
+			Ui.Click(Ui.OpenForm<CountdownForm>(), "OK");
 			Ui.WaitUntil(() => Monitoring.Calls(Sleep) == sleeps + 1);
 		}, Monitoring.IdleRule("tb pause", true));
 	}
@@ -51,8 +46,7 @@ public class TrayTests
 		sleeps += Monitoring.Calls(Sleep);
 		Monitoring.WithSettings(s => s.SentApplicationToSystemTray = false, () =>
 		{
-			Choose("sleepMenuItem");
-			Monitoring.Answer(answer);
+			Choose("sleepMenuItem", answer.ToString());
 			Ui.WaitUntil(() => Monitoring.Calls(Sleep) >= sleeps);
 			Thread.Sleep(500);
 			Assert.Equal(sleeps, Monitoring.Calls(Sleep));
@@ -63,12 +57,10 @@ public class TrayTests
 	[Fact]
 	public void TheActivityLogGetsATimestampedLineForEachStep()
 	{
-		int resumed = Monitoring.Count("\tInfo\tAuto StandBy Pro resumed");
-		Choose("hourlyWakeMenuItem");
-		Monitoring.Answer(DialogResult.OK);
+		Choose("hourlyWakeMenuItem", "OK");
 		Ui.WaitUntil(() => Regex.IsMatch(ProgramUnderTest.LogText(), @"\n\d{4}-\d\d-\d\d \d\d:\d\d:\d\d\tInfo\tPaused for 5 minutes\r?\n"));
-		Choose("hourlyWakeMenuItem");
-		Monitoring.Answer(DialogResult.OK);
+		int resumed = Monitoring.Count("\tInfo\tAuto StandBy Pro resumed");
+		Choose("hourlyWakeMenuItem", "OK");
 		Ui.WaitUntil(() => Monitoring.Count("\tInfo\tAuto StandBy Pro resumed") == resumed + 1);
 	}
 }

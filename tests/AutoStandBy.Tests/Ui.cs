@@ -3,6 +3,7 @@
 // modal dialog) without waiting; WaitFor polls until the UI shows what the test expects.
 using System;
 using System.Linq;
+using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using AutoStandByUi;
@@ -67,15 +68,116 @@ internal static class Ui
 
 	public static void WaitUntil(Func<bool> condition, int seconds = 20) => WaitFor(() => condition() ? "yes" : null, seconds);
 
-	public static T OpenForm<T>(int seconds = 20) where T : Form => WaitFor(() => Application.OpenForms.OfType<T>().FirstOrDefault(), seconds);
+	// The window of type T that shows, or null (on the UI thread).
+	public static T Open<T>() where T : Form => Application.OpenForms.OfType<T>().LastOrDefault(f => f.Visible);
 
-	// The message box that is open (Mono's MessageBoxForm; the tray balloon is a form too).
-	public static Form MessageBoxForm(int seconds = 20) => WaitFor(() => Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "MessageBoxForm" && f.Visible), seconds);
+	public static T OpenForm<T>(int seconds = 20) where T : Form => WaitFor(Open<T>, seconds);
+
+	// Mono's message box that shows, or null (on the UI thread): a visible MessageBox+MessageBoxForm (a file dialog's
+	// form stays open, hidden, after use, and the tray balloon is a form too).
+	public static Form OpenMessageBox() => Application.OpenForms.Cast<Form>().LastOrDefault(f => f.GetType().Name == "MessageBoxForm" && f.Visible);
+
+	public static Form MessageBoxForm(int seconds = 20) => WaitFor(OpenMessageBox, seconds);
+
+	// Presses the button of that message box whose text (without its &) is given and waits until the box's modal loop
+	// has ended (ShowDialog destroys the handle then); returns the box's message.
+	public static string Answer(string button)
+	{
+		Form box = MessageBoxForm();
+		string text = Do(() =>
+		{
+			string shown = (string)box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(box);
+			box.Controls.OfType<Button>().First(b => b.Text.Replace("&", string.Empty) == button).PerformClick();
+			return shown;
+		});
+		WaitUntil(() => box.IsDisposed || !box.IsHandleCreated);
+		return text;
+	}
+
+	public static Action Say(string button) => () => Answer(button);
+
+	// Types the path into Mono's file dialog that shows and accepts it.
+	public static void ChooseFile(string path)
+	{
+		Form dialog = WaitFor(() => Application.OpenForms.Cast<Form>().LastOrDefault(f => f.GetType().Name == "DialogForm" && f.Visible));
+		Do(() =>
+		{
+			dialog.Controls.OfType<ComboBox>().First(box => box.GetType() == typeof(ComboBox) && box.DropDownStyle == ComboBoxStyle.DropDown).Text = path;
+			((Button)dialog.AcceptButton).PerformClick();
+		});
+	}
+
+	// Clicks something that opens modal windows (message boxes, dialogs), takes the test's steps in them, then waits
+	// until the click has returned: its modal loops have ended and the windows they disabled take clicks again.
+	public static void Modal(Action click, params Action[] steps)
+	{
+		var done = new ManualResetEventSlim();
+		Post(() =>
+		{
+			try
+			{
+				click();
+			}
+			finally
+			{
+				done.Set();
+			}
+		});
+		foreach (Action step in steps)
+		{
+			step();
+		}
+		if (!done.Wait(20000))
+		{
+			throw new TimeoutException("The click did not return.");
+		}
+	}
+
+	// Closes the windows a test left open (the main window and the tray's balloon stay) and returns their types.
+	public static string[] CloseLeftovers()
+	{
+		var left = new System.Collections.Generic.List<string>();
+		for (int round = 0; round < 20; round++)
+		{
+			Form[] open = Do(() => Application.OpenForms.Cast<Form>().Where(f => f.Visible && !(f is MainForm) && f.GetType().Name != "BalloonWindow").ToArray());
+			if (open.Length == 0)
+			{
+				break;
+			}
+			left.AddRange(open.Select(f => f.GetType().Name));
+			Post(() => Array.ForEach(open.Reverse().ToArray(), f =>
+			{
+				if (f.Modal)
+				{
+					f.DialogResult = DialogResult.Cancel;
+				}
+				else
+				{
+					f.Close();
+				}
+			}));
+			Thread.Sleep(500);
+		}
+		return left.Distinct().ToArray();
+	}
+
+	public static void Press(Control root, string name) => ((Button)Find(root, name)).PerformClick();
+
+	public static void Click(Control root, string name) => Do(() => Press(root, name));
 
 	public static Control Find(Control root, string name) => root.Controls.Find(name, true).FirstOrDefault();
 
 	// Mono's ToolStripItemCollection.Find does not search the drop-down items: walk them here.
 	public static ToolStripMenuItem MenuItem(ToolStrip strip, string name) => MenuItem(strip.Items, name);
 
+	public static ToolStripMenuItem MenuItem(Form form, string name) => MenuItem(form.Controls.OfType<MenuStrip>().First(), name);
+
 	private static ToolStripMenuItem MenuItem(ToolStripItemCollection items, string name) => items.OfType<ToolStripMenuItem>().Select(i => i.Name == name ? i : MenuItem(i.DropDownItems, name)).FirstOrDefault(i => i != null);
+}
+
+// The tests that use the program's windows: each must leave none of them open. Those left are closed after the test, so
+// that the next one is not disturbed, and the test fails.
+public abstract class UiTest : IDisposable
+{
+	public void Dispose() => Xunit.Assert.Empty(Ui.CloseLeftovers());
 }
