@@ -31,57 +31,10 @@ namespace AutoStandByPro
                 return LogoffCurrentUser;
             }
 
-            if (action == StringTable.gG())
-            {
-                return Sleep;
-            }
-
-            if (action == StringTable.hX())
-            {
-                return Hibernate;
-            }
-
-            if (action == StringTable.ResolveString1652())
-            {
-                return HybridSleep;
-            }
-
-            if (action == StringTable.iB())
-            {
-                return LockComputer;
-            }
-
-            if (action == StringTable.iA())
-            {
-                return Restart;
-            }
-
-            if (action == StringTable.ia())
-            {
-                return Shutdown;
-            }
-
-            if (action == StringTable.ResolveString1653())
-            {
-                return ShutdownAndInstallUpdates;
-            }
-
-            if (action == StringTable.ResolveString1634())
-            {
-                return PreventDisplaySleep;
-            }
-
-            if (action == StringTable.ResolveString1635())
-            {
-                return PreventSleepHibernation;
-            }
-
-            if (action == StringTable.ResolveString1654())
-            {
-                return CustomCommand;
-            }
-
-            return -1;
+            string[] texts = { StringTable.gG(), StringTable.hX(), StringTable.ResolveString1652(), StringTable.iB(), StringTable.iA(), StringTable.ia(), StringTable.ResolveString1653(), StringTable.ResolveString1634(), StringTable.ResolveString1635(), StringTable.ResolveString1654() };
+            int[] ids = { Sleep, Hibernate, HybridSleep, LockComputer, Restart, Shutdown, ShutdownAndInstallUpdates, PreventDisplaySleep, PreventSleepHibernation, CustomCommand };
+            int found = Array.IndexOf(texts, action);
+            return found < 0 ? -1 : ids[found];
         }
 
         public static string SelectAction(string action, string logoffText)
@@ -96,52 +49,15 @@ namespace AutoStandByPro
 
         public static string GetActionConfirm(int action, Rule rule)
         {
-            if (action == Sleep)
-            {
-                return "The computer will go to sleep.";
-            }
-
-            if (action == Hibernate)
-            {
-                return "The computer will hibernate.";
-            }
-
-            if (action == LogoffCurrentUser)
-            {
-                return "The current user will be logged off.";
-            }
-
-            if (action == Restart)
-            {
-                return "The computer will restart.";
-            }
-
-            if (action == Shutdown)
-            {
-                return "The computer will shut down.";
-            }
-
-            if (action == ShutdownAndInstallUpdates)
-            {
-                return "Windows will install the pending updates and shut down the computer.";
-            }
-
-            if (action == PreventDisplaySleep)
-            {
-                return "The display will be kept on.";
-            }
-
-            if (action == PreventSleepHibernation)
-            {
-                return "Sleep and hibernation will be prevented.";
-            }
-
             if (action == CustomCommand)
             {
                 return "The command \"" + rule.GetCustomCommand() + "\" will run.";
             }
 
-            return rule.GetAction();
+            int[] ids = { Sleep, Hibernate, LogoffCurrentUser, Restart, Shutdown, ShutdownAndInstallUpdates, PreventDisplaySleep, PreventSleepHibernation };
+            string[] confirms = { "The computer will go to sleep.", "The computer will hibernate.", "The current user will be logged off.", "The computer will restart.", "The computer will shut down.", "Windows will install the pending updates and shut down the computer.", "The display will be kept on.", "Sleep and hibernation will be prevented." };
+            int found = Array.IndexOf(ids, action);
+            return found < 0 ? rule.GetAction() : confirms[found];
         }
     }
 }

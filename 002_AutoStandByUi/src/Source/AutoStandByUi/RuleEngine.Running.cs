@@ -488,7 +488,7 @@ namespace AutoStandByUi
             if (id == Trigger.Service)
             {
                 string[] values = trigger.GetWindowsService();
-                ServiceController service = ServiceController.GetServices().FirstOrDefault(item => item.DisplayName == values[0]);
+                ServiceController service = v.Find(values[0]);
                 bool running = service != null && service.Status == ServiceControllerStatus.Running;
                 return running == (values[1] == StringTable.ResolveString1599());
             }
