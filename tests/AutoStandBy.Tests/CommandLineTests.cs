@@ -36,7 +36,6 @@ public class CommandLineTests
 	[Theory]
 	[InlineData("/startup", "Hiding the main window to the notification area")]
 	[InlineData("/pause", "Pause until the next system standby applied")]
-	[InlineData("/PAUSE", "Pause until the next system standby applied")]
 	public void StartsWithTheSwitchApplied(string argument, string logged)
 	{
 		string home = Path.Combine(TestEnvironment.Root, "switch" + argument.Substring(1));

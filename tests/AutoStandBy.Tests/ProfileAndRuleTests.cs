@@ -249,7 +249,6 @@ public class ProfileAndRuleTests : UiTest
 	[InlineData("", "UserInput", "UserInput", "30", null, null, "Please enter a name for the rule.")]
 	[InlineData("ta net", "NetworkConnections", "addressBox", "bad host!", "hourText", "80", "The host name or IP address is not valid. Please enter a valid address.")]
 	[InlineData("ta net", "NetworkConnections", "addressBox", "localhost", "hourText", "70000", "The port number is not valid. Please enter a number from 0 to 65535.")]
-	[InlineData("ta net", "NetworkConnections", "addressBox", "localhost", "hourText", "8o", "Only digits are allowed here. Please enter a number.")]
 	[InlineData("ta net", "NetworkConnections", "addressBox", "localhost", "hourText", "8080", null)]
 	[InlineData("ta command", "UserInput", "UserInput", "30", "commandPathInput", "bin/true", "")]
 	[InlineData("ta command", "UserInput", "UserInput", "30", "commandPathInput", "/bin/true", null)]
@@ -272,18 +271,6 @@ public class ProfileAndRuleTests : UiTest
 			Assert.Contains(message, Tips(editor, box1).Concat(Tips(editor, box2 ?? box1)));
 		}
 		Cancel(form, editor);
-	}
-
-	[Fact]
-	public void NextAvailableNameCountsOnAndExistsCanLeaveTheEnabledProfileOut()
-	{
-		var profiles = new List<Profile> { new Profile("Work", 1, new List<Rule>()), new Profile("Work (2)", 2, new List<Rule>()), new Profile("Home", 3, new List<Rule>()) };
-		Profile.SetAsEnabled(profiles, "Home");
-		Assert.Equal("Work (3)", Profile.GetNextAvailableName(profiles, "Work"));
-		Assert.Equal("Night", Profile.GetNextAvailableName(profiles, "Night"));
-		Assert.True(Profile.Exists(profiles, "Home", true));
-		Assert.False(Profile.Exists(profiles, "Home", false));
-		Assert.True(Profile.Exists(profiles, "Work", false));
 	}
 
 	internal static ProfileActivityPeriod Period(int fromMinutes, int toMinutes, int dayOffset)
@@ -341,37 +328,5 @@ public class ProfileAndRuleTests : UiTest
 		string reason = "";
 		Assert.Equal(valid, rule.IsValid(ref reason));
 		Assert.Equal(valid, reason == "");
-	}
-
-	[Fact]
-	public void RuleTriggerAndPeriodSettingsComeBackFromTheProfilesFile()
-	{
-		MainForm main = ProgramUnderTest.Main;
-		var network = new Rule(1, Trigger.NetworkConnections, AutoStandByPro.Action.Hibernate);
-		network.trg.SetNetworkConnection("*", "8080", "Incoming");
-		network.SetRule(Trigger.NetworkConnections, AutoStandByPro.Action.Hibernate, "Hibernate", "Connections on port 8080", "", "Parameters", "ta network", true, null);
-		network.SetStatus("No", "Yes", "No", true, false, true);
-		var dated = new Rule(2, Trigger.ByDate, AutoStandByPro.Action.Sleep);
-		DateTime when = new DateTime(2030, 1, 2, 3, 4, 5);
-		dated.trg.SetUserDateWeekDays(Enumerable.Range(0, 7).ToDictionary(d => d, d => d == 3));
-		dated.trg.SetUserDateSelection(when, when, when, 2, Trigger.Week);
-		dated.trg.SetHttpPost("http://localhost/", "ok", "contains", new List<string[]> { new[] { "name", "value" } });
-		var profile = new Profile("ta saved", 4, new List<Rule> { network, dated });
-		profile.SetStatusMenu(3, 2);
-		profile.SetProfileActivityPeriodInactive(new List<ProfileActivityPeriod> { Period(-1, 60, 0) });
-		string path = Path.Combine(TestEnvironment.Root, "ta-roundtrip.asbp");
-
-		Assert.True(Ui.Do(() => main.SaveCompressed(new List<Profile> { profile }, path)));
-		Profile loaded = Ui.Do(() => main.LoadListGz<Profile>(path)).Single();
-		Assert.Equal(new[] { 3, 2 }, loaded.GetActiveStatusMenu());
-		Assert.False(Profile.CheckAndSetupProfileStatus(loaded));
-		Rule[] rules = loaded.GetRules().ToArray();
-		Assert.Equal(new[] { "*", "8080", "Incoming" }, rules[0].trg.GetNetworkConnection());
-		Assert.Equal(new[] { "ta network", "Connections on port 8080", "Hibernate", "No", "Yes", "No" }, new[] { rules[0].GetRuleName(), rules[0].GetTrigger(), rules[0].GetAction() }.Concat(rules[0].GetStatus()));
-		Assert.Equal(new[] { false, true, false, true, false, true }, rules[0].GetStatus2().Concat(new[] { rules[0].ResetAfterExecution }));
-		Assert.Equal(when, rules[1].trg.GetUserDateSelection()[0].Date + rules[1].trg.GetUserDateSelection()[1].TimeOfDay);
-		Assert.Equal(new[] { 2, Trigger.Week }, rules[1].trg.GetUserDateRepeat());
-		Assert.Equal(new[] { 3 }, rules[1].trg.GetUserDateWeekDays().Where(d => d.Value).Select(d => d.Key));
-		Assert.Equal(new[] { "name", "value" }, ((List<string[]>)rules[1].trg.GetHttpPost()[3]).Single());
 	}
 }

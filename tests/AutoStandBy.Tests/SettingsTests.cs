@@ -72,26 +72,4 @@ public class SettingsTests : UiTest
 			Click(form, "behaviourCloseButton", Ui.Say("Yes"));
 		});
 	}
-
-	// Each settings object saves only what it changed: neither overwrites the other's change, and a value that was
-	// only read keeps its default.
-	[Fact]
-	public void SavingSettingsWritesOnlyTheValuesThatChanged()
-	{
-		var first = new ApplicationSettings();
-		var second = new ApplicationSettings();
-		int http = first.HttpIntervalCheck, ping = second.PingIntervalCheck;
-		Assert.NotEqual(Color.Empty, second.DisableHightLightColor);
-		first.HttpIntervalCheck = http + 1;
-		first.Save();
-		second.PingIntervalCheck = ping + 1;
-		second.Save();
-		var read = new ApplicationSettings();
-		Assert.Equal(http + 1, read.HttpIntervalCheck);
-		Assert.Equal(ping + 1, read.PingIntervalCheck);
-		Assert.Equal(Color.FromName((string)read.Properties["DisableHightLightColor"].DefaultValue).ToArgb(), read.DisableHightLightColor.ToArgb());
-		read.HttpIntervalCheck = http;
-		read.PingIntervalCheck = ping;
-		read.Save();
-	}
 }

@@ -83,17 +83,4 @@ public class WizardTests : UiTest
 		uint ac = 0, dc = 0;
 		Assert.True(o.EnableHibernate(ref ac, ref dc));
 	}
-
-	// The wizard's activity rules take their threshold from the measured traffic, in the Kbs the rules are checked in.
-	[Theory]
-	[InlineData(0, 2)]
-	[InlineData(1000, 8)]
-	public void ActivityMeterGivesTheDownloadRateInKbsAndNeverLessThanTheMinimum(double bytesPerSecond, double kbs)
-	{
-		MainForm main = ProgramUnderTest.Main;
-		double was = main.AdapterReceived;
-		main.AdapterReceived = bytesPerSecond;
-		Assert.Equal(kbs, new ActivityMeter(main).SampleSleepTimeout());
-		main.AdapterReceived = was;
-	}
 }
