@@ -4,8 +4,10 @@ using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Net;
+using System.Reflection;
 using System.Text;
 using System.Threading;
+using System.Threading.Tasks;
 using System.Windows.Forms;
 using System.Xml.Serialization;
 using AutoStandByPro;
@@ -41,6 +43,7 @@ public class LicenceTests : UiTest
 		}
 		Assert.Contains("The licence server refused the request: Refused by the licence server stand-in", ProgramUnderTest.LogText());
 		Assert.False(MainForm.IsRunning);
+		Assert.Equal(new[] { true, false }, Ui.Do(() => new[] { Ui.MenuItem(main, "contextMenuItemOne").Available, Ui.MenuItem(main, "contextMenuItemTwo").Available }));
 
 		Ui.Modal(() => Ui.MenuItem(main, "licenseSettingsItem").PerformClick(), () =>
 		{
@@ -116,6 +119,35 @@ public class LicenceTests : UiTest
 		Ui.Modal(() => Ui.MenuItem(main, "infoOptionItem").PerformClick(), () => Ui.ChooseFile(file), () => Assert.Contains("holds no valid licence for this computer", Ui.Answer("OK")));
 		Assert.Contains(logged, ProgramUnderTest.LogText().Substring(logLength));
 		Assert.False(MainForm.IsRunning);
+	}
+
+	// A licensed start (the licence state set by this test's own call): the start's monitoring, then the licence-state
+	// change (LogSleepStatus, private) restarts it while the engine adds its rows; the window answers and monitors within
+	// a bound, and a second restart returns too.
+	[Fact]
+	public void ALicensedStartMonitorsAndARestartReturns()
+	{
+		MainForm main = ProgramUnderTest.Main;
+		int started = Monitoring.Count("Rule monitoring started with");
+		MainForm.IsRunning = true;
+		try
+		{
+			Monitoring.WithRules(() =>
+			{
+				Func<bool> start = () => Ui.Do(() =>
+				{
+					main.StartMonitoring();
+					typeof(MainForm).GetMethod("LogSleepStatus", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(main, null);
+					return main.Visible;
+				});
+				Assert.True(Task.Run(start).Wait(20000) && Task.Run(start).Wait(20000), "The licensed start hangs");
+				Ui.WaitUntil(() => Monitoring.Count("Rule monitoring started with") >= started + 5 && Monitoring.Status()[0] == "tb licensed");
+			}, Monitoring.IdleRule("tb licensed", false, AutoStandByPro.Action.PreventSleepHibernation));
+		}
+		finally
+		{
+			MainForm.IsRunning = false;
+		}
 	}
 
 	private static void Answer(HttpListenerContext context, string reply)

@@ -35,6 +35,7 @@ namespace AutoStandByUi
                 ApplyDarkTheme();
                 RefreshStatus();
                 LoadLicenseState();
+                SetActivationControlsVisible(!IsRunning);
                 StartWakeTimers();
                 Initialize();
                 RefreshAll();

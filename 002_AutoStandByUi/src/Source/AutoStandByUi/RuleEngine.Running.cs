@@ -88,8 +88,7 @@ namespace AutoStandByUi
                 mainForm.SetScheduleIndex(currentIndex);
                 mainForm.Logger.A(ActivityLog.bwd, "Rule monitoring started with " + ruleCount + " rule(s)");
                 CheckExpiredRules(-1);
-                mainForm.RemoveAllRows();
-                int row = 0;
+                List<string[]> rows = new List<string[]>();
                 for (int index = 0; index < ruleCount; index++)
                 {
                     Rule rule = rules[index];
@@ -100,10 +99,23 @@ namespace AutoStandByUi
                     rowIndexes[index] = -1;
                     if (rule.ActiveRule)
                     {
-                        rowIndexes[index] = row++;
+                        rowIndexes[index] = rows.Count;
                         string[] flags = rule.GetStatus();
-                        mainForm.AddRow(new string[] { rule.GetId().ToString(), GetRuleText(rule), flags[0], flags[1], flags[2] }, false);
+                        rows.Add(new string[] { rule.GetId().ToString(), GetRuleText(rule), flags[0], flags[1], flags[2] });
                     }
+                }
+                // The window's thread shows the rows; this thread waits for it only until it is stopped, since a restart
+                // joins it on that thread. A stopped engine's rows are not shown.
+                IAsyncResult shown = mainForm.BeginInvoke(new MethodInvoker(() =>
+                {
+                    if (!stopRequested)
+                    {
+                        mainForm.RemoveAllRows();
+                        rows.ForEach(cells => mainForm.AddRow(cells, false));
+                    }
+                }));
+                while (!stopRequested && !shown.AsyncWaitHandle.WaitOne(100))
+                {
                 }
                 mainForm.SetPollingEnabled(true);
                 mainForm.SetSecondaryEnabled(true);
