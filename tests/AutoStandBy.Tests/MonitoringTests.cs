@@ -5,6 +5,8 @@ using System;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.Linq;
+using System.Net;
+using System.Net.Sockets;
 using System.Text.RegularExpressions;
 using System.Threading;
 using System.Windows.Forms;
@@ -32,19 +34,21 @@ internal static class Monitoring
 		return rule;
 	}
 
-	// Saves the rules into the active profile and restarts the monitoring, as the rule window's Save does; waits until
-	// the engine has put the enabled ones into the main window's grid.
-	public static void Monitor(IEnumerable<Rule> rules)
+	// Saves the rules (and the status menu: 0 always active, 1 always inactive) into the active profile and restarts
+	// the monitoring, as the rule window's Save does; waits until the engine has put the enabled ones that are not
+	// locked into the main window's grid.
+	public static void Monitor(IEnumerable<Rule> rules, int statusMenu = 0)
 	{
 		int started = Count("Rule monitoring started with"), rows = Count("Adding a row: ");
 		Ui.Do(() =>
 		{
 			List<Profile> profiles = Main.LoadListGz<Profile>(Main.profilePath);
 			Profile.GetEnabledProfile(profiles).SetRules(rules.ToList());
+			Profile.GetEnabledProfile(profiles).SetStatusMenu(statusMenu, 0);
 			Main.SaveCompressed(profiles, Main.profilePath);
 			Main.StartMonitoring();
 		});
-		Ui.WaitUntil(() => Count("Rule monitoring started with") > started && Count("Adding a row: ") >= rows + rules.Count(rule => rule.ActiveRule));
+		Ui.WaitUntil(() => Count("Rule monitoring started with") > started && Count("Adding a row: ") >= rows + rules.Count(rule => rule.ActiveRule && !Pair.RuleStatusHelper.A(rule)));
 	}
 
 	public static List<Rule> SavedRules() => Ui.Do(() => Profile.GetEnabledProfile(Main.LoadListGz<Profile>(Main.profilePath)).GetRules());
@@ -179,7 +183,7 @@ public class MonitoringTests : UiTest
 	[InlineData("after", "2", "second(s)", null)]
 	[InlineData("after", "1", "hour(s)", "^00:59:5")]
 	[InlineData("date", "2", null, null)]
-	[InlineData("date", "3600", null, "^00:59:5")]
+	[InlineData("date", "3600", null, "^(00:59:|01:00:00)")]
 	[InlineData("process", "", "is", null)]
 	[InlineData("process", "tb-no-such-process", "is", "^$")]
 	[InlineData("process", "tb-no-such-process", "is not", null)]
@@ -229,7 +233,8 @@ public class MonitoringTests : UiTest
 		}, rule);
 	}
 
-	// A prevent-sleep rule that holds keeps the system awake and blocks the other rules, unless they run even then.
+	// A prevent-sleep rule that holds keeps the system awake and blocks the other rules, also those before it in the
+	// list, unless they run even then.
 	[Theory]
 	[InlineData(false, 0)]
 	[InlineData(true, 1)]
@@ -248,7 +253,70 @@ public class MonitoringTests : UiTest
 			Assert.Equal(sleeps, Monitoring.Calls(Sleep));
 			Assert.True(Monitoring.Calls("SetThreadExecutionState") > awake);
 			Assert.Equal("tb awake", Monitoring.Status()[0]);
-		}, prevent, idle);
+		}, idle, prevent);
+	}
+
+	// While unlicensed, a rule whose trigger needs an activated licence is neither listed as running nor run.
+	[Fact]
+	public void ALockedRuleIsNeitherListedNorRunWhileUnlicensed()
+	{
+		int sleeps = Monitoring.Calls(Sleep);
+		Rule locked = Monitoring.NewRule("tb locked", Trigger.MouseMovement, AutoStandByPro.Action.Sleep, false);
+		locked.TriggerSettings.SetUserInputMouse("1", "second(s)");
+		Monitoring.WithRules(() =>
+		{
+			Thread.Sleep(3000);
+			Assert.Equal(sleeps, Monitoring.Calls(Sleep));
+			Assert.DoesNotContain("tb locked", ProgramUnderTest.LogText());
+		}, locked);
+	}
+
+	// A profile that is always inactive runs none of its rules, and the status says so.
+	[Fact]
+	public void AnInactiveProfileRunsNoRuleAndTheStatusSaysSo()
+	{
+		int sleeps = Monitoring.Calls(Sleep);
+		List<Rule> found = Monitoring.SavedRules();
+		Monitoring.Monitor(new[] { Monitoring.IdleRule("tb inactive", false) }, 1);
+		try
+		{
+			Thread.Sleep(3000);
+			Assert.Equal(sleeps, Monitoring.Calls(Sleep));
+			Assert.Equal("Profile is inactive", Monitoring.Status()[0]);
+		}
+		finally
+		{
+			Monitoring.Monitor(found);
+		}
+	}
+
+	// A connection rule holds while the connection it names exists: outgoing to the port, or incoming on the port
+	// from the rule's computer (here another one than this).
+	[Theory]
+	[InlineData("Outgoing", "127.0.0.1", true)]
+	[InlineData("Incoming", "127.0.0.2", false)]
+	public void AConnectionRuleHoldsWhileItsConnectionExists(string direction, string address, bool fires)
+	{
+		int sleeps = Monitoring.Calls(Sleep);
+		var listener = new TcpListener(IPAddress.Loopback, 0);
+		listener.Start();
+		int port = ((IPEndPoint)listener.LocalEndpoint).Port;
+		Rule rule = Monitoring.NewRule("tb connection", Trigger.NetworkConnections, AutoStandByPro.Action.Sleep, false);
+		rule.TriggerSettings.SetNetworkConnection(address, port.ToString(), direction);
+		rule.TriggerSettings.UpdateNetWorkAddress(Monitoring.Main.GetSettings());
+		using (var client = new TcpClient())
+		{
+			client.Connect(IPAddress.Loopback, port);
+			using (TcpClient accepted = listener.AcceptTcpClient())
+			{
+				Monitoring.WithRules(() =>
+				{
+					Thread.Sleep(3000);
+					Assert.Equal(sleeps + (fires ? 1 : 0), Monitoring.Calls(Sleep));
+				}, rule);
+			}
+		}
+		listener.Stop();
 	}
 
 	[Theory]

@@ -20,6 +20,8 @@ namespace AutoStandByUi
 
         public ActivityLog Log => Logger;
 
+        public Profile EnabledProfile => activeProfile;
+
         private void OnMainFormLoad(object sender, EventArgs e)
         {
             try

@@ -97,7 +97,7 @@ namespace AutoStandByUi
                     ruleItems[index] = new m();
                     triggerIds[index] = -1;
                     rowIndexes[index] = -1;
-                    if (rule.ActiveRule)
+                    if (rule.ActiveRule && !Pair.RuleStatusHelper.A(rule))
                     {
                         rowIndexes[index] = rows.Count;
                         string[] flags = rule.GetStatus();
@@ -212,6 +212,17 @@ namespace AutoStandByUi
                 mainForm.ShowActiveRule(-1, statusText, pauseLeft < 365 * 86400 ? FormatSeconds(pauseLeft) : string.Empty, false, -1);
                 return;
             }
+            if (!Profile.CheckAndSetupProfileStatus(mainForm.EnabledProfile))
+            {
+                if (!allSuspended)
+                {
+                    allSuspended = true;
+                    mainForm.RefreshRuleColors(false, true);
+                }
+                statusText = StringTable.Text3403();
+                mainForm.ShowActiveRule(-1, statusText, string.Empty, false, -1);
+                return;
+            }
             if (allSuspended)
             {
                 allSuspended = false;
@@ -224,7 +235,7 @@ namespace AutoStandByUi
             int nearest = -1;
             double nearestLeft = double.MaxValue;
             string nearestDetails = string.Empty;
-            for (int index = 0; index < ruleCount; index++)
+            foreach (int index in Enumerable.Range(0, ruleCount).OrderBy(i => IsPrevent(i) ? 0 : 1))
             {
                 Rule rule = rules[index];
                 if (!rule.ActiveRule || secondRuleStates[index] || rowIndexes[index] < 0)
@@ -474,7 +485,7 @@ namespace AutoStandByUi
             if (id == Trigger.ByDate)
             {
                 DateTime[] dates = trigger.GetUserDateSelectionUpdated();
-                DateTime due = dates[0].Date + dates[1].TimeOfDay;
+                DateTime due = dates[0].Date.AddHours(dates[1].Hour).AddMinutes(dates[1].Minute);
                 left = (due - DateTime.Now).TotalSeconds;
                 return left <= 0;
             }
@@ -522,8 +533,7 @@ namespace AutoStandByUi
             }
             if (id == Trigger.NetworkConnections)
             {
-                bool connected = IsConnected(trigger.GetNetworkConnection(), trigger.GetNeworkActualIPs());
-                return prevent ? connected : !connected;
+                return IsConnected(trigger.GetNetworkConnection(), trigger.GetNeworkActualIPs());
             }
             if (id == Trigger.RechableComputers)
             {
@@ -626,11 +636,11 @@ namespace AutoStandByUi
             {
                 return mainForm.CpuLoad;
             }
-            if (unit == StringTable.ResolveString1589())
+            if (type == StringTable.ResolveString1586() && unit == StringTable.ResolveString1589())
             {
                 return mainForm.LinkUtilization;
             }
-            double bytes = type == StringTable.ResolveString1585() ? mainForm.AdapterBytes : type == StringTable.ResolveString1586() ? mainForm.AdapterSent : type == StringTable.ResolveString1587() ? mainForm.AdapterReceived : mainForm.BytesReceived + mainForm.BytesSent;
+            double bytes = type == StringTable.ResolveString1585() ? mainForm.BytesReceived + mainForm.BytesSent : type == StringTable.ResolveString1586() ? mainForm.AdapterBytes : type == StringTable.ResolveString1587() ? mainForm.AdapterReceived : mainForm.AdapterSent;
             if (unit == StringTable.ResolveString1590())
             {
                 return bytes * 8 / 1000;
@@ -685,7 +695,7 @@ namespace AutoStandByUi
                 {
                     continue;
                 }
-                if (local || values[0] == StringTable.LoadString1774() || addresses != null && addresses.Contains(endPoint.Address.ToString()))
+                if (values[0] == StringTable.LoadString1774() || addresses != null && addresses.Contains(connection.RemoteEndPoint.Address.ToString()))
                 {
                     return true;
                 }
