@@ -125,11 +125,13 @@ public class ProfileAndRuleTests : UiTest
 	}
 
 	[Fact]
-	public void ProfilesAreCreatedRenamedSwitchedExportedAndImported()
+	public void ProfilesAreCreatedRenamedSwitchedExportedImportedAndMerged()
 	{
 		MainForm main = ProgramUnderTest.Main;
 		MainForm2 form = OpenRulesWindow();
 		string original = Ui.Do(() => Ui.MenuItem(form, "profileMenuItem").Text);
+		void SwitchTo(string name) => Ui.Do(() => Ui.MenuItem(form, "profileMenuMain").DropDownItems.OfType<ToolStripMenuItem>().First(i => i.Text == name).PerformClick());
+		void Apply() => Ui.Modal(() => Ui.MenuItem(form, "applyMenuItem").PerformClick(), Ui.Say("Yes"), Ui.Say("OK"));
 		Ui.Modal(() => Ui.MenuItem(form, "newProfileMenuItem").PerformClick(), () => NameDialog("ta profile"));
 		Assert.Equal("ta profile", Ui.Do(() => Ui.MenuItem(form, "profileMenuItem").Text));
 		Ui.Modal(() => Ui.MenuItem(form, "renameProfileMenuItem").PerformClick(), () => NameDialog("ta renamed"));
@@ -139,7 +141,7 @@ public class ProfileAndRuleTests : UiTest
 		Ui.Modal(() => Ui.MenuItem(form, "exportProfileMenuItem").PerformClick(), () => Ui.ChooseFile(file), Ui.Say("OK"));
 		Assert.Equal(new[] { "ta renamed" }, Ui.Do(() => main.LoadListGz<Profile>(file)).Select(p => p.GetName()));
 
-		Ui.Do(() => Ui.MenuItem(form, "profileMenuMain").DropDownItems.OfType<ToolStripMenuItem>().First(i => i.Text == original).PerformClick());
+		SwitchTo(original);
 		Assert.Equal(original, Ui.Do(() => Ui.MenuItem(form, "profileMenuItem").Text));
 		Ui.Modal(() => Ui.MenuItem(form, "importProfileMenuItem").PerformClick(), () => Ui.ChooseFile(file), Ui.Say("Yes"), Ui.Say("OK"));
 		Assert.Equal("ta renamed (2)", Ui.Do(() => Ui.MenuItem(form, "profileMenuItem").Text));
@@ -147,6 +149,21 @@ public class ProfileAndRuleTests : UiTest
 
 		Ui.Modal(() => Ui.Press(form, "closeButton"), Ui.Say("Yes"));
 		Assert.DoesNotContain(Ui.Do(() => main.LoadListGz<Profile>(main.profilePath)), p => p.GetName().StartsWith("ta "));
+
+		// The exported profile merged into a new one with a rule, renamed, applied: the window goes on with the merged one.
+		form = OpenRulesWindow();
+		Ui.Modal(() => Ui.MenuItem(form, "newProfileMenuItem").PerformClick(), () => NameDialog("ta merge"));
+		Ui.Click(form, "trayNewItem");
+		FillIdleRule("ta own", "999999");
+		Ui.Modal(() => Ui.MenuItem(form, "mergeProfileMenuItem").PerformClick(), () => Ui.ChooseFile(file), Ui.Say("Yes"), Ui.Say("OK"));
+		Ui.Modal(() => Ui.MenuItem(form, "renameProfileMenuItem").PerformClick(), () => NameDialog("ta merged"));
+		Apply();
+		Profile merged = Ui.Do(() => main.LoadListGz<Profile>(main.profilePath)).Single(p => p.GetEnabled());
+		Assert.Equal("ta merged", merged.GetName());
+		Assert.Equal(new[] { "ta own" }, merged.GetRules().Select(r => r.GetRuleName()));
+		SwitchTo(original);
+		Apply();
+		Ui.Modal(() => Ui.Press(form, "closeButton"), Ui.Say("Yes"));
 	}
 
 	// The activity schedule needs the activated program; unlicensed, its menu says so. The period editor is then

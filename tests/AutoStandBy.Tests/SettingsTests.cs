@@ -3,6 +3,7 @@ using System.IO;
 using System.Windows.Forms;
 using AutoStandByPro;
 using AutoStandByUi;
+using Microsoft.Win32;
 using Xunit;
 using Action = System.Action;
 
@@ -71,5 +72,28 @@ public class SettingsTests : UiTest
 			Assert.Equal(confirm, Ui.Do(() => ProgramUnderTest.Main.GetAppSettings().ConfimDuration));
 			Click(form, "behaviourCloseButton", Ui.Say("Yes"));
 		});
+	}
+
+	// The box is clicked both ways, so that the change marks the settings for Apply whatever they held.
+	[Fact]
+	public void StartWithWindowsSavedOnWritesTheUsersRunValueWithTheStartupSwitchAndSavedOffDeletesIt()
+	{
+		foreach (bool on in new[] { true, false })
+		{
+			Settings(form =>
+			{
+				Ui.Do(() =>
+				{
+					var box = (CheckBox)Ui.Find(form, "startWithWindowsCheckBox");
+					box.Checked = !on;
+					box.Checked = on;
+				});
+				Click(form, "generalApplyButton", Ui.Say("OK"));
+			});
+			using (RegistryKey run = Registry.CurrentUser.OpenSubKey(@"Software\Microsoft\Windows\CurrentVersion\Run"))
+			{
+				Assert.Equal(on ? "\"" + Application.ExecutablePath + "\" /startup" : null, run.GetValue("Auto StandBy Pro"));
+			}
+		}
 	}
 }

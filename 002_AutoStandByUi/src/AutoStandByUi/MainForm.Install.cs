@@ -2,6 +2,7 @@
 // Start menu, in the Startup folder (start at logon, with the startup switch) and on the desktop, for the user or for
 // all users, and the autostart values in the Run keys. Shortcuts are made by the Windows Script Host (WScript.Shell,
 // COM); folders, files and registry values are handled directly. Each step logs its failure and the next one runs.
+// The settings window's Start with Windows sets or deletes the user's Run value (ApplyStartWithWindows).
 using System;
 using System.IO;
 using System.Windows.Forms;
@@ -132,6 +133,27 @@ namespace AutoStandByUi
             catch (Exception ex)
             {
                 ActivityLog.Write(logFilePath, ActivityLog.Error, "The folder " + folder + " could not be deleted: " + ex.Message);
+            }
+        }
+
+        public static void ApplyStartWithWindows(bool startWithWindows)
+        {
+            if (!startWithWindows)
+            {
+                DeleteRunValue(Registry.CurrentUser);
+                return;
+            }
+            try
+            {
+                using (RegistryKey key = Registry.CurrentUser.CreateSubKey(RunKey))
+                {
+                    key.SetValue(AppTitle, "\"" + Application.ExecutablePath + "\" " + StringTable.StartupSwitch());
+                    ActivityLog.Write(logFilePath, ActivityLog.Info, "Autostart value set: " + key.Name + "\\" + AppTitle);
+                }
+            }
+            catch (Exception ex)
+            {
+                ActivityLog.Write(logFilePath, ActivityLog.Error, "The autostart value " + AppTitle + " could not be set: " + ex.Message);
             }
         }
 

@@ -2372,6 +2372,7 @@ namespace AutoStandByUi
                             profile.SetEnabled(true);
                             Rule.SetRulesVersion(profile.GetRules(), StringTable.fF());
                             this.profiles.Add(profile);
+                            this.currentProfile = profile;
                             Profile.SetCorrectIDs(profiles);
                             LogLevel.A(MainForm.logFilePath, LogLevel.bwd, StringTable.Text3469());
                             this.FillGrid();

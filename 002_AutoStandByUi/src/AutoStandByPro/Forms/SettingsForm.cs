@@ -2064,6 +2064,7 @@ namespace AutoStandByUi
 				settings.DefaultTab4 = defaultsEnabled[3];
 				settings.DefaultTab5 = defaultsEnabled[4];
 				settings.Save();
+				MainForm.ApplyStartWithWindows(settings.StartWithWindows);
 				MarkChanged(changed: false);
 				mainForm.Logger.Write(ActivityLog.Info, StringTable.GetString3743());
 				MessageBox.Show(StringTable.GetString3744(), StringTable.GetString3745(), MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
