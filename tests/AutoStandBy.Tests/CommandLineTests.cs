@@ -11,17 +11,8 @@ public class CommandLineTests
 	public void InstallMakesTheShortcutFoldersAndUninstallRemovesTheShortcuts()
 	{
 		string home = Path.Combine(TestEnvironment.Root, "install");
-		string appData = Path.Combine(home, "AppData", "Roaming");
-		Environment.SetEnvironmentVariable("APPDATA", appData);
-		try
-		{
-			RunToEnd(home, "/install");
-		}
-		finally
-		{
-			Environment.SetEnvironmentVariable("APPDATA", null);
-		}
-		string programs = Path.Combine(appData, "Microsoft", "Windows", "Start Menu", "Programs");
+		RunToEnd(home, "/install");
+		string programs = Path.Combine(home, "AppData", "Roaming", "Microsoft", "Windows", "Start Menu", "Programs");
 		Assert.True(Directory.Exists(Path.Combine(programs, "Auto StandBy Pro")));
 		Assert.True(Directory.Exists(Path.Combine(programs, "Startup")));
 		string desktopShortcut = Path.Combine(home, "Desktop", "Auto StandBy Pro.lnk");

@@ -116,6 +116,10 @@ public class PowerWindowTests : UiTest
 		Ui.Click(form, "btClose");
 	});
 
+	// Help > Power information lists the sleep states that powercfg reports (the cmd.exe stand-in: S3 and hibernation).
+	[Fact]
+	public void PowerInformationListsTheSleepStatesOfTheMachine() => Ui.Modal(() => ToolsMenu("powerStateItem"), () => Assert.StartsWith("S3 S4 ", Ui.Answer("OK")));
+
 	// The next wake time of each trigger, as the program arms it: once, ahead or passed (expired, so the timer is
 	// cancelled instead); hourly and daily after their start has passed (the next repeat); weekly on the next chosen day.
 	[Theory]

@@ -42,14 +42,15 @@ internal static class ProgramUnderTest
 		}
 	}
 
-	// Runs AutoStandByUi.exe with the given arguments in a home folder of its own; returns the process, still running
-	// or not, and that home folder.
+	// Runs AutoStandByUi.exe with the given arguments in a home folder of its own (APPDATA under it, as Windows sets
+	// it); returns the process, still running or not, and that home folder.
 	public static Process Run(string home, string arguments, string win32Log = null)
 	{
 		Directory.CreateDirectory(home);
 		var start = new ProcessStartInfo("mono", "AutoStandByUi.exe " + arguments) { UseShellExecute = false, WorkingDirectory = Folder, RedirectStandardOutput = true, RedirectStandardError = true };
 		start.EnvironmentVariables["USERPROFILE"] = home;
 		start.EnvironmentVariables["HOME"] = home;
+		start.EnvironmentVariables["APPDATA"] = Path.Combine(home, "AppData", "Roaming");
 		start.EnvironmentVariables["WIN32STUB_LOG"] = win32Log ?? Path.Combine(home, "win32.log");
 		Process process = Process.Start(start);
 		process.OutputDataReceived += (s, e) => { };

@@ -1,6 +1,6 @@
 // The environment every test runs in: a home folder of its own (USERPROFILE/HOME, where the program keeps its files),
-// the Win32 stand-in's call log, and the licence server address pointed at the stand-in on this machine. Set before
-// any program type is touched, so that MainForm's static paths take it.
+// the Win32 stand-in's call log, the licence server address pointed at the stand-in on this machine, and the cmd.exe
+// stand-in (stubs/cmd) on the PATH. Set before any program type is touched, so that MainForm's static paths take it.
 using System;
 using System.IO;
 using System.Runtime.CompilerServices;
@@ -31,6 +31,7 @@ internal static class TestEnvironment
 		Environment.SetEnvironmentVariable("HOME", Home);
 		Environment.SetEnvironmentVariable("WIN32STUB_LOG", Win32Log);
 		Environment.SetEnvironmentVariable("ASBP_LICENCE_SERVER", "http://localhost:" + LicencePort + "/");
+		Environment.SetEnvironmentVariable("PATH", Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../../stubs/cmd")) + Path.PathSeparator + Environment.GetEnvironmentVariable("PATH"));
 	}
 
 	public static string Win32Calls() => File.Exists(Win32Log) ? File.ReadAllText(Win32Log) : string.Empty;
