@@ -51,11 +51,11 @@ namespace AutoStandByPro
         {
             if (action == CustomCommand)
             {
-                return "The command \"" + rule.GetCustomCommand() + "\" will run.";
+                return "Running \"" + rule.GetCustomCommand() + "\".";
             }
 
             int[] ids = { Sleep, Hibernate, LogoffCurrentUser, Restart, Shutdown, ShutdownAndInstallUpdates, PreventDisplaySleep, PreventSleepHibernation };
-            string[] confirms = { "The computer will go to sleep.", "The computer will hibernate.", "The current user will be logged off.", "The computer will restart.", "The computer will shut down.", "Windows will install the pending updates and shut down the computer.", "The display will be kept on.", "Sleep and hibernation will be prevented." };
+            string[] confirms = { "Going to sleep.", "Going to hibernate.", "Logging off the user.", "Restarting.", "Shutting down.", "Installing updates, then shutting down.", "Keeping the display on.", "Keeping the computer awake." };
             int found = Array.IndexOf(ids, action);
             return found < 0 ? rule.GetAction() : confirms[found];
         }
