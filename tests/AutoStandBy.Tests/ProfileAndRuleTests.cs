@@ -90,11 +90,16 @@ public class ProfileAndRuleTests : UiTest
 		MainForm main = ProgramUnderTest.Main;
 		MainForm2 form = OpenRulesWindow();
 		int before = Rows(form).Count;
-		foreach (string name in new[] { "ta one", "ta two", "ta three" })
-		{
-			Ui.Click(form, "trayNewItem");
-			FillIdleRule(name, "999999");
-		}
+		Ui.Click(form, "trayNewItem");
+		FillIdleRule("ta one", "999999");
+		// The unit chosen last is the one taken.
+		MainForm3 editor = NewRule(form, "ta two", "MouseKeyboardActivity");
+		Type(editor, "modeText", "1");
+		Ui.Do(() => ((ComboBox)Ui.Find(editor, "levelCombo")).SelectedItem = "day(s)");
+		Ui.Click(editor, "trayNewItem");
+		Assert.Contains("1 day(s)", Rows(form).Last()[2]);
+		Ui.Click(form, "trayNewItem");
+		FillIdleRule("ta three", "999999");
 		SelectRow(form, before);
 		Ui.Click(form, "editButton");
 		FillIdleRule("ta one edited", "888888");

@@ -350,6 +350,23 @@ namespace AutoStandByUi
             ValidateNumber(modeText, StringTable.ResolveString1637());
         }
 
+        private void ValidateModeLeave(object sender, EventArgs e)
+        {
+            try
+            {
+                string text = modeText.Text;
+                if (modeText.Text != null && IsNumeric(text))
+                {
+                    HandleCommand(StringTable.ResolveString1637());
+                }
+            }
+            catch (Exception ex)
+            {
+                controller.Host.Logger.Write(LogLevel.Error, StringTable.LoadString1848() + ex.Message + StringTable.Suffix());
+                controller.Host.Logger.Write(LogLevel.Debug, StringTable.LoadString1849() + modeText.Text);
+            }
+        }
+
         private void OnPortComboChanged(object sender, EventArgs e)
         {
             HandleCommand(StringTable.ResolveString1638());

@@ -1494,6 +1494,7 @@ namespace AutoStandByUi
             this.levelCombo.Size = new System.Drawing.Size(75, 21);
             this.levelCombo.TabIndex = 0;
             this.levelCombo.Visible = false;
+            this.levelCombo.SelectedIndexChanged += new System.EventHandler(this.ValidateModeLeave);
             // 
             // statusGroup
             // 
