@@ -350,20 +350,12 @@ namespace AutoStandByUi
             ValidateNumber(modeText, StringTable.ResolveString1637());
         }
 
+        // The unit chosen last rebuilds the rule; HandleCommand logs its own errors.
         private void ValidateModeLeave(object sender, EventArgs e)
         {
-            try
+            if (IsNumeric(modeText.Text))
             {
-                string text = modeText.Text;
-                if (modeText.Text != null && IsNumeric(text))
-                {
-                    HandleCommand(StringTable.ResolveString1637());
-                }
-            }
-            catch (Exception ex)
-            {
-                controller.Host.Logger.Write(LogLevel.Error, StringTable.LoadString1848() + ex.Message + StringTable.Suffix());
-                controller.Host.Logger.Write(LogLevel.Debug, StringTable.LoadString1849() + modeText.Text);
+                HandleCommand(StringTable.ResolveString1637());
             }
         }
 
