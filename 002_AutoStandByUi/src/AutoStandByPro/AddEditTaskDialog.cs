@@ -379,17 +379,22 @@ namespace AutoStandByUi
 
                     // Check if there are any rows stored in the wake event list
                     WakeTimerEvent removedEvent = null;
+                    int gridRow = -1;
                     if (wakeEvents.Count > 0)
                     {
                         // Remove the item from the list at index of expired wake time
                         removedEvent = wakeEvents.ElementAt(rowIndex);
+                        if (!removedEvent.GetToBeDeleted())
+                        {
+                            gridRow = wakeEvents.Take(rowIndex).Count(ev => !ev.GetToBeDeleted());
+                        }
                         wakeEvents.RemoveAt(rowIndex);
                     }
 
                     // Remove the row from the datagridview if not empty
-                    if (dgvWakeUpTime.Rows.Count > 0)
+                    if (gridRow >= 0 && dgvWakeUpTime.Rows.Count > 0)
                     {
-                        dgvWakeUpTime.Rows.RemoveAt(rowIndex);
+                        dgvWakeUpTime.Rows.RemoveAt(gridRow);
                     }
 
                     // Double check there is atleast one row in datagridview
@@ -525,13 +530,14 @@ namespace AutoStandByUi
                     if (wakeEvents != null)
                     {
                         controller.SetMonitorEnabled(true);
+                        int listIndex = 0;
                         foreach (WakeTimerEvent w in wakeEvents)
                         {
                             //If this wake timer event is expired, remove the the row in the datagridview
                             if (w.Expired == true)
                             {
                                 // Add the index of the expired wake time to a list to be removed later
-                                itemsToRemove.Add(current);
+                                itemsToRemove.Add(listIndex);
                             }
                             else
                             { // Update dgvWakeUpTime with the next wake times
@@ -539,15 +545,19 @@ namespace AutoStandByUi
                                 {
                                     dgvWakeUpTime.Rows[current].Cells[1].Value = w.OccuredDate.ToString(StringTable.GetCachedString4070());
                                     dgvWakeUpTime.Rows[current].Cells[2].Value = TimeSpan.FromSeconds(Math.Round(w.TimeInSeconds, 0)).ToString();
-                                    current++;
                                 }
                             }
+                            if (!w.GetToBeDeleted())
+                            {
+                                current++;
+                            }
+                            listIndex++;
                         }
 
-                        foreach (int index in itemsToRemove)
+                        for (int k = itemsToRemove.Count - 1; k >= 0; k--)
                         {
                             // Pass the index of the expired wake time to remove the row in the datagridview
-                            RemoveRowIndex(index);
+                            RemoveRowIndex(itemsToRemove[k]);
                         }
                         // Sort the wake time list to guarantee that the nearest future wake time is the first element (maximum 24hours in the future)
                         wakeEvents.Sort((x, y) => { var result = x.TimeInSeconds.CompareTo(y.TimeInSeconds); if (result == 0) return x.TimeInSeconds.CompareTo(y.TimeInSeconds); else return result; });
