@@ -608,8 +608,8 @@ namespace AutoStandByUi
 				powerButtonComboBox.Items.Remove(StringTable.SleepItem());
 				sleepButtonComboBox.Items.Remove(StringTable.SleepItem());
 			}
-			powerButtonComboBox.SelectedIndex = (int)settings.PowerButtonSelect;
-			sleepButtonComboBox.SelectedIndex = (int)settings.SleepButtonSelect;
+			SelectButtonAction(powerButtonComboBox, PowerButtonActions(), settings.PowerButtonSelect);
+			SelectButtonAction(sleepButtonComboBox, SleepButtonActions(), settings.SleepButtonSelect);
 			colorDialog.CustomColors = new int[4]
 			{
 				ColorTranslator.ToOle(Color.Snow),
@@ -807,7 +807,7 @@ namespace AutoStandByUi
 			{
 				powerButtonCheckBox.Checked = true;
 				powerButtonComboBox.Enabled = true;
-				powerButtonComboBox.SelectedIndex = (int)settings.PowerButtonSelect;
+				SelectButtonAction(powerButtonComboBox, PowerButtonActions(), settings.PowerButtonSelect);
 			}
 			else
 			{
@@ -818,7 +818,7 @@ namespace AutoStandByUi
 			{
 				sleepButtonCheckBox.Checked = true;
 				sleepButtonComboBox.Enabled = true;
-				sleepButtonComboBox.SelectedIndex = (int)settings.SleepButtonSelect;
+				SelectButtonAction(sleepButtonComboBox, SleepButtonActions(), settings.SleepButtonSelect);
 			}
 			else
 			{
@@ -1221,6 +1221,37 @@ namespace AutoStandByUi
 				color = colorDialog.Color;
 			}
 			return color;
+		}
+
+		private object[] PowerButtonActions()
+		{
+			return new object[4]
+			{
+				StringTable.GetString3865(),
+				StringTable.SleepItem(),
+				StringTable.HibernateItem(),
+				StringTable.ExtraPowerItem()
+			};
+		}
+
+		private object[] SleepButtonActions()
+		{
+			return new object[3]
+			{
+				StringTable.GetString3865(),
+				StringTable.SleepItem(),
+				StringTable.HibernateItem()
+			};
+		}
+
+		private void SelectButtonAction(ComboBox comboBox, object[] allItems, uint saved)
+		{
+			comboBox.SelectedIndex = comboBox.Items.IndexOf(allItems[saved]);
+		}
+
+		private uint ButtonActionIndex(ComboBox comboBox, object[] allItems)
+		{
+			return (uint)Array.IndexOf(allItems, comboBox.SelectedItem);
 		}
 
 		private void StartMinimized_MouseEnter(object sender, EventArgs e)
@@ -1976,9 +2007,9 @@ namespace AutoStandByUi
 						settings.HibernateIfSleepFails = (hibernateIfSleepFailsCheckBox.Checked == mainForm.CanHibernate()) ? (-1) : (hibernateIfSleepFailsCheckBox.Checked ? 1 : 0);
 					}
 					settings.PowerButtonEnable = powerButtonCheckBox.Checked;
-					settings.PowerButtonSelect = (uint)powerButtonComboBox.SelectedIndex;
+					settings.PowerButtonSelect = ButtonActionIndex(powerButtonComboBox, PowerButtonActions());
 					settings.SleepButtonEnable = sleepButtonCheckBox.Checked;
-					settings.SleepButtonSelect = (uint)sleepButtonComboBox.SelectedIndex;
+					settings.SleepButtonSelect = ButtonActionIndex(sleepButtonComboBox, SleepButtonActions());
 					settings.ForceExecutionQuickRule = forceQuickRuleCheckBox.Checked;
 					settings.OnResumeSelect = onResumeComboBox.SelectedIndex;
 					if (settings.OnResumeSelect == onResumeComboBox.Items.Count - 1)
@@ -2258,9 +2289,9 @@ namespace AutoStandByUi
 						hibernationCheckBox.Checked = Convert.ToBoolean(settings.Properties[StringTable.GetString3788()].DefaultValue);
 						hibernateIfSleepFailsCheckBox.Checked = hibernateIfSleepFailsCheckBox.Enabled && mainForm.CanHibernate();
 						powerButtonCheckBox.Checked = Convert.ToBoolean(settings.Properties[StringTable.GetString3789()].DefaultValue);
-						powerButtonComboBox.SelectedIndex = Convert.ToInt32(settings.Properties[StringTable.GetString3790()].DefaultValue);
+						SelectButtonAction(powerButtonComboBox, PowerButtonActions(), Convert.ToUInt32(settings.Properties[StringTable.GetString3790()].DefaultValue));
 						sleepButtonCheckBox.Checked = Convert.ToBoolean(settings.Properties[StringTable.GetString3791()].DefaultValue);
-						sleepButtonComboBox.SelectedIndex = Convert.ToInt32(settings.Properties[StringTable.GetString3792()].DefaultValue);
+						SelectButtonAction(sleepButtonComboBox, SleepButtonActions(), Convert.ToUInt32(settings.Properties[StringTable.GetString3792()].DefaultValue));
 						forceQuickRuleCheckBox.Checked = Convert.ToBoolean(settings.Properties[StringTable.GetString3793()].DefaultValue);
 						onResumeComboBox.SelectedIndex = Convert.ToInt32(settings.Properties[StringTable.GetString3794()].DefaultValue);
 						executionPathTextBox.Text = mainForm.defaultExecutionPath;
