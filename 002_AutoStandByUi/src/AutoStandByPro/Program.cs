@@ -391,7 +391,7 @@ public partial class MainForm : Form
                 this.ApplyCommand(StringTable.fy());
                 this.Logger.Write(LogLevel.Info, StringTable.fZ());
             }
-            else if (this.pausedSince.ToString().CompareTo(this.bootTime.ToString()) < 0)
+            else if (this.pausedSince < this.bootTime)
             {
                 this.StopWakeTimers();
             }
