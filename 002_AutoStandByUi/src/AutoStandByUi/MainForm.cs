@@ -419,9 +419,12 @@ namespace AutoStandByUi
             }
             catch (Exception ex)
             {
-                Logger.A(LogLevel.D, StringTable.ag() + ex.Message + StringTable.D());
-                Logger.A(LogLevel.C, StringTable.aH() + ex.StackTrace + StringTable.D());
-                Logger.A(LogLevel.D, StringTable.ah());
+                if (Logger != null)
+                {
+                    Logger.A(LogLevel.D, StringTable.ag() + ex.Message + StringTable.D());
+                    Logger.A(LogLevel.C, StringTable.aH() + ex.StackTrace + StringTable.D());
+                    Logger.A(LogLevel.D, StringTable.ah());
+                }
                 MessageBox.Show(StringTable.aI() + ex.Message + StringTable.I() + ErrorLogPath + StringTable.i() + ErrorDetails + StringTable.J(), StringTable.ai(), MessageBoxButtons.OK, MessageBoxIcon.Hand);
             }
         }
