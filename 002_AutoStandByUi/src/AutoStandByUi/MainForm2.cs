@@ -2115,6 +2115,7 @@ namespace AutoStandByUi
                 dialog.OverwritePrompt = false;
                 dialog.InitialDirectory = MainForm.FullConfigPath;
                 dialog.FileName = StringTable.Text3436() + DateTime.Now.ToString(StringTable.II());
+                this.currentProfile.SetRules(this.rules);
                 dialog.ShowHelp = false;
                 if (dialog.ShowDialog() == DialogResult.OK)
                 {
@@ -2294,6 +2295,7 @@ namespace AutoStandByUi
                 dialog.ShowHelp = false;
                 if (dialog.ShowDialog() == DialogResult.OK)
                 {
+                    this.currentProfile.SetRules(this.rules);
                     List<Profile> export = new List<Profile>();
                     export.Add(this.currentProfile);
                     if (File.Exists(dialog.FileName))
