@@ -476,7 +476,7 @@ namespace AutoStandByUi
                             this.profileNameTextBox.Text = this.profileNameTextBox.Text.Trim();
                             if (mainForm.VerboseLogging)
                                 LogLevel.Write(MainForm.logFilePath, LogLevel.Debug, StringTable.CachedString3084());
-                            int lastId = this.profiles.Max((s) => s.GetID());
+                            int lastId = this.profiles.Count == 0 ? 0 : this.profiles.Max((s) => s.GetID());
                             if (mainForm.VerboseLogging)
                                 LogLevel.Write(MainForm.logFilePath, LogLevel.Debug, StringTable.CachedString3085());
                             profile = new AutoStandByPro.Profile(this.profileNameTextBox.Text, lastId + 1, new List<AutoStandByPro.Rule>());
