@@ -229,11 +229,19 @@ namespace AutoStandByPro
                     break;
                 case "Hourly":
                     GetRemainingTime();
+                    while (TimeInSeconds <= 0 && RepeatTimes > 0)
+                    {
+                        GetRemainingTime();
+                    }
                     NextWakeTimer = new WakeTimer(id, TimeInSeconds);
                     OccuredDate = DateTime.Now + TimeSpan.FromSeconds(Math.Round(TimeInSeconds, 0, MidpointRounding.ToEven));
                     break;
                 case "Daily":
                     GetRemainingTime();
+                    while (TimeInSeconds <= 0 && RepeatTimes > 0)
+                    {
+                        GetRemainingTime();
+                    }
                     NextWakeTimer = new WakeTimer(id, TimeInSeconds);
                     OccuredDate = DateTime.Now + TimeSpan.FromSeconds(Math.Round(TimeInSeconds, 0, MidpointRounding.ToEven));
                     break;
@@ -253,6 +261,7 @@ namespace AutoStandByPro
                         Date += new TimeSpan(168 * RepeatTimes, 0, 0);
                         DaysProcessed = 0;
                         WeekDaysPassed = WeekDaysPassedArray.ElementAt(DaysProcessed);
+                        DaysProcessed++;
                     }
                     else
                     {
