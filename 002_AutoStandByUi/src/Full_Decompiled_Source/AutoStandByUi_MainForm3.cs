@@ -557,6 +557,7 @@ namespace AutoStandByUi
                         box.Text = StringTable.LoadString1864();
                     }
                     box.Font = new Font(StringTable.GetString1226(), 8f);
+                    box.Items.Clear();
                     ServiceController[] services = ServiceController.GetServices();
                     int index = 0;
                     ServiceController[] array = services;
