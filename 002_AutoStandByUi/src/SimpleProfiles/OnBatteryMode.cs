@@ -27,7 +27,7 @@ namespace AutoStandByUi
 
                 if (paused)
                 {
-                    if (idleMilliseconds <= 0)
+                    if (idleMilliseconds / 1000 <= 0)
                     {
                         paused = false;
                     }
@@ -70,8 +70,9 @@ namespace AutoStandByUi
                 if (lastIdleSeconds > idleMilliseconds / 1000)
                 {
                     counter = 0;
-                    lastIdleSeconds = idleMilliseconds / 1000;
                 }
+
+                lastIdleSeconds = idleMilliseconds / 1000;
 
                 return idleMilliseconds / 1000;
             }
