@@ -577,15 +577,24 @@ namespace AutoStandByUi
                 {
                     Logger.A(ActivityLog.C, StringTable.Cn() + path + StringTable.aT());      
                 }
-                using (FileStream fileStream = File.Open(path, FileMode.Create))
+                string tempPath = path + ".tmp";
+                using (FileStream fileStream = File.Open(tempPath, FileMode.Create))
                 {
                     using (GZipStream zipStream = new GZipStream(fileStream, CompressionMode.Compress))
                     {
                         BinaryFormatter formatter = new BinaryFormatter();
                         formatter.Serialize(zipStream, value);
-                        return true;
                     }
                 }
+                if (File.Exists(path))
+                {
+                    File.Replace(tempPath, path, null);
+                }
+                else
+                {
+                    File.Move(tempPath, path);
+                }
+                return true;
             }
             catch (Exception ex)
             {
