@@ -847,7 +847,7 @@ namespace AutoStandByUi
 
 		public void StartMonitor()
 		{
-			if (settings == null || settings.IsStopped())
+			if (settings != null && !settings.IsStopped())
 			{
 				return;
 			}
