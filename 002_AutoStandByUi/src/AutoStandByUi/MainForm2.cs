@@ -616,15 +616,24 @@ namespace AutoStandByUi
                 {
                     this.Host.Logger.A(LogLevel.bwd, StringTable.Cn() + path + StringTable.aT());
                 }
-                using (FileStream file = File.Open(path, FileMode.Create))
+                string tempPath = path + ".tmp";
+                using (FileStream file = File.Open(tempPath, FileMode.Create))
                 {
                     using (GZipStream zip = new GZipStream(file, CompressionMode.Compress))
                     {
                         BinaryFormatter formatter = new BinaryFormatter();
                         formatter.Serialize(zip, value);
-                        return true;
                     }
                 }
+                if (File.Exists(path))
+                {
+                    File.Replace(tempPath, path, null);
+                }
+                else
+                {
+                    File.Move(tempPath, path);
+                }
+                return true;
             }
             catch (Exception ex)
             {
