@@ -111,6 +111,10 @@ public class ProfileAndRuleTests : UiTest
 		List<string[]> rows = Rows(form).Skip(before).ToList();
 		Assert.Equal(new[] { "ta one edited", "ta three" }, rows.Select(r => r[1]));
 		Assert.Equal(new[] { "No", "Yes" }, rows.Select(r => r[6]));
+		// Exported before saving, the profile holds the rules as edited.
+		string exported = Path.Combine(TestEnvironment.Root, "ta-unsaved.asbp");
+		Ui.Modal(() => Ui.MenuItem(form, "exportProfileMenuItem").PerformClick(), () => Ui.ChooseFile(exported), Ui.Say("OK"));
+		Assert.Equal(rows.Select(r => r[1]), Ui.Do(() => main.LoadListGz<Profile>(exported)).Single().GetRules().Skip(before).Select(r => r.GetRuleName()));
 		SaveAndClose(form);
 
 		List<Rule> saved = Profile.GetEnabledProfile(Ui.Do(() => main.LoadListGz<Profile>(main.profilePath))).GetRules().Skip(before).ToList();
@@ -160,6 +164,10 @@ public class ProfileAndRuleTests : UiTest
 		Ui.Modal(() => Ui.MenuItem(form, "newProfileMenuItem").PerformClick(), () => NameDialog("ta merge"));
 		Ui.Click(form, "trayNewItem");
 		FillIdleRule("ta own", "999999");
+		// All profiles exported before saving: the current one holds the rule just added.
+		string all = Path.Combine(TestEnvironment.Root, "ta-all.asbp");
+		Ui.Modal(() => Ui.MenuItem(form, "exportAllMenuItem").PerformClick(), () => Ui.ChooseFile(all), Ui.Say("OK"));
+		Assert.Equal(new[] { "ta own" }, Ui.Do(() => main.LoadListGz<Profile>(all)).Single(p => p.GetName() == "ta merge").GetRules().Select(r => r.GetRuleName()));
 		Ui.Modal(() => Ui.MenuItem(form, "mergeProfileMenuItem").PerformClick(), () => Ui.ChooseFile(file), Ui.Say("Yes"), Ui.Say("OK"));
 		Ui.Modal(() => Ui.MenuItem(form, "renameProfileMenuItem").PerformClick(), () => NameDialog("ta merged"));
 		Apply();
