@@ -616,15 +616,24 @@ namespace AutoStandByUi
                 {
                     this.Host.Logger.A(LogLevel.bwd, StringTable.Cn() + path + StringTable.aT());
                 }
-                using (FileStream file = File.Open(path, FileMode.Create))
+                string tempPath = path + ".tmp";
+                using (FileStream file = File.Open(tempPath, FileMode.Create))
                 {
                     using (GZipStream zip = new GZipStream(file, CompressionMode.Compress))
                     {
                         BinaryFormatter formatter = new BinaryFormatter();
                         formatter.Serialize(zip, value);
-                        return true;
                     }
                 }
+                if (File.Exists(path))
+                {
+                    File.Replace(tempPath, path, null);
+                }
+                else
+                {
+                    File.Move(tempPath, path);
+                }
+                return true;
             }
             catch (Exception ex)
             {
@@ -2115,6 +2124,7 @@ namespace AutoStandByUi
                 dialog.OverwritePrompt = false;
                 dialog.InitialDirectory = MainForm.FullConfigPath;
                 dialog.FileName = StringTable.Text3436() + DateTime.Now.ToString(StringTable.II());
+                this.currentProfile.SetRules(this.rules);
                 dialog.ShowHelp = false;
                 if (dialog.ShowDialog() == DialogResult.OK)
                 {
@@ -2294,6 +2304,7 @@ namespace AutoStandByUi
                 dialog.ShowHelp = false;
                 if (dialog.ShowDialog() == DialogResult.OK)
                 {
+                    this.currentProfile.SetRules(this.rules);
                     List<Profile> export = new List<Profile>();
                     export.Add(this.currentProfile);
                     if (File.Exists(dialog.FileName))
