@@ -835,9 +835,9 @@ namespace AutoStandByUi
 		public void StopAfterDelay(int delay)
 		{
 			Thread.Sleep(delay);
-			if (settings != null)
+			if (ruleEngine != null)
 			{
-				settings.Stop();
+				ruleEngine.Stop();
 				monitorThread.Join();
 			}
 			ApplyHighlightTheme();
@@ -847,7 +847,7 @@ namespace AutoStandByUi
 
 		public void StartMonitor()
 		{
-			if (settings != null && !settings.IsStopped())
+			if (ruleEngine != null && !ruleEngine.IsStopped())
 			{
 				return;
 			}
@@ -864,16 +864,16 @@ namespace AutoStandByUi
 			{
 				StopWakeTimers();
 			}
-			if (settings != null)
+			if (ruleEngine != null)
 			{
-				settings.Stop();
+				ruleEngine.Stop();
 			}
 			if (monitorThread != null)
 			{
 				monitorThread.Join();
 			}
-			settings = new RuleEngine();
-			monitorThread = new Thread(settings.Run);
+			ruleEngine = new RuleEngine();
+			monitorThread = new Thread(ruleEngine.Run);
 			monitorThread.IsBackground = true;
 			monitorThread.Start(this);
 			WakeTimerEvent.CancelAllWakeTimers(wakeEvents);

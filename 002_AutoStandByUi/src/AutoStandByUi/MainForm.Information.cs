@@ -929,13 +929,13 @@ namespace AutoStandByUi
 
                     if (ShowTrayIcon)
                     {
-                        dialogs[index] = new CountdownForm(this, rule, settings,
+                        dialogs[index] = new CountdownForm(this, rule, ruleEngine,
                           StringTable.Kc(), flags, text, StringTable.KD(), StringTable.If(), values, index);
 
                     }
                     else
                     {
-                        dialogs[index] = new CountdownForm(this, rule, settings,
+                        dialogs[index] = new CountdownForm(this, rule, ruleEngine,
                           StringTable.Kc(), flags, text, StringTable.KD(), StringTable.Kd(),
                           values, index);
                     }

@@ -339,7 +339,7 @@ namespace AutoStandByUi
                     else
                     {
                         MessageBox.Show(StringTable.MsgModeRemoved(), StringTable.MsgTitleModeRemoved(), MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
-                        settings.statusText = StringTable.AppRunning();
+                        ruleEngine.statusText = StringTable.AppRunning();
                         idleMenuItem2.Checked = false;
                         logOffDelayMenuItem.Checked = false;
                         keepAwakeMenuItem.Checked = false;
@@ -437,7 +437,7 @@ namespace AutoStandByUi
                     else
                     {
                         MessageBox.Show(StringTable.MsgModeRemoved(), StringTable.MsgTitleModeRemoved(), MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
-                        settings.statusText = StringTable.AppRunning();
+                        ruleEngine.statusText = StringTable.AppRunning();
                         lockMenuItem2.Checked = false;
                         fiveHourMenuItem.Checked = false;
                         menuRestart.Checked = false;

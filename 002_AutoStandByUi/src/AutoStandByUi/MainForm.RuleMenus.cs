@@ -781,9 +781,9 @@ namespace AutoStandByUi
 
                         this.trayIcon.Text = AppTitle + StringTable.ik();
 
-                        if ((this.IsCpuWatchEnabled == true) && (this.settings != null))
+                        if ((this.IsCpuWatchEnabled == true) && (this.ruleEngine != null))
                         {
-                            this.settings.isPaused = true;
+                            this.ruleEngine.isPaused = true;
                         }
 
                         this.IsCpuWatchEnabled = true;
@@ -796,7 +796,7 @@ namespace AutoStandByUi
                         this.trayIcon.Icon = System.Drawing.Icon.FromHandle(iconHandle);
 
                         if ((this.VerboseLogging == true)
-                            && (this.settings != null)
+                            && (this.ruleEngine != null)
                             && (this.appSettings != null)
                             && (this.wakeEvents != null))
                         {
@@ -804,7 +804,7 @@ namespace AutoStandByUi
                             + command + StringTable.CA()
                             + this.pauseSeconds.ToString() + StringTable.CA()
                             + this.appSettings.UpTimeSincePaused + StringTable.CA()
-                            + this.settings.isPaused.ToString() + StringTable.CA()
+                            + this.ruleEngine.isPaused.ToString() + StringTable.CA()
                             + this.IsCpuWatchEnabled.ToString() + StringTable.CA()
                             + this.wakeEvents.Count.ToString() + StringTable.CA()
                             + WakeTimerEvent.PrintWakeTimers(this.wakeEvents));
@@ -826,13 +826,13 @@ namespace AutoStandByUi
                 this.Logger.A(LogLevel.C, StringTable.im()
                 + ex.StackTrace + StringTable.D());
 
-                if ((this.settings != null) && (this.appSettings != null) && (this.wakeEvents != null))
+                if ((this.ruleEngine != null) && (this.appSettings != null) && (this.wakeEvents != null))
                 {
                     this.Logger.A(LogLevel.C, StringTable.iL()
                     + command + StringTable.CA()
                     + this.pauseSeconds.ToString() + StringTable.CA()
                     + this.appSettings.UpTimeSincePaused + StringTable.CA()
-                    + this.settings.isPaused.ToString() + StringTable.CA()
+                    + this.ruleEngine.isPaused.ToString() + StringTable.CA()
                     + this.IsCpuWatchEnabled.ToString() + StringTable.CA()
                     + this.wakeEvents.Count.ToString() + StringTable.CA()
                     + WakeTimerEvent.PrintWakeTimers(this.wakeEvents));
@@ -876,10 +876,10 @@ namespace AutoStandByUi
 
                     this.ResetMenuChecks();
 
-                    if ((this.ConfirmExit2 == true) && (this.settings != null))
+                    if ((this.ConfirmExit2 == true) && (this.ruleEngine != null))
                     {
                         this.Logger.A(LogLevel.bwd, StringTable.iO());
-                        this.settings.B();
+                        this.ruleEngine.B();
                     }
 
                     WakeTimerEvent.EnableAllWakeTimers(this.wakeEvents);
@@ -891,14 +891,14 @@ namespace AutoStandByUi
                     this.trayIcon.Icon = System.Drawing.Icon.FromHandle(iconHandle);
 
                     if ((this.VerboseLogging == true)
-                        && (this.settings != null)
+                        && (this.ruleEngine != null)
                         && (this.appSettings != null)
                         && (this.wakeEvents != null))
                     {
                         this.Logger.A(LogLevel.C, StringTable.io()
                         + this.pauseSeconds.ToString() + StringTable.CA()
                         + this.appSettings.UpTimeSincePaused + StringTable.CA()
-                        + this.settings.isPaused.ToString() + StringTable.CA()
+                        + this.ruleEngine.isPaused.ToString() + StringTable.CA()
                         + this.IsCpuWatchEnabled.ToString() + StringTable.CA()
                         + this.wakeEvents.Count.ToString() + StringTable.CA()
                         + WakeTimerEvent.PrintWakeTimers(this.wakeEvents));
@@ -915,12 +915,12 @@ namespace AutoStandByUi
                 this.Logger.A(LogLevel.C, StringTable.iQ()
                 + ex.StackTrace + StringTable.D());
 
-                if ((this.settings != null) && (this.appSettings != null) && (this.wakeEvents != null))
+                if ((this.ruleEngine != null) && (this.appSettings != null) && (this.wakeEvents != null))
                 {
                     this.Logger.A(LogLevel.C, StringTable.io()
                     + this.pauseSeconds.ToString() + StringTable.CA()
                     + this.appSettings.UpTimeSincePaused + StringTable.CA()
-                    + this.settings.isPaused.ToString() + StringTable.CA()
+                    + this.ruleEngine.isPaused.ToString() + StringTable.CA()
                     + this.IsCpuWatchEnabled.ToString() + StringTable.CA()
                     + this.wakeEvents.Count.ToString() + StringTable.CA()
                     + WakeTimerEvent.PrintWakeTimers(this.wakeEvents));

@@ -719,9 +719,9 @@ namespace AutoStandByUi
 				if (engineReady)
 				{
 					aB();
-					if (settings != null)
+					if (ruleEngine != null)
 					{
-						settings.A();
+						ruleEngine.A();
 						monitorThread.Join();
 					}
 					if (VerboseLogging)
@@ -752,8 +752,8 @@ namespace AutoStandByUi
 					{
 						StopWakeTimers();
 					}
-					settings = new RuleEngine();
-					monitorThread = new Thread(new ParameterizedThreadStart(settings.A));
+					ruleEngine = new RuleEngine();
+					monitorThread = new Thread(new ParameterizedThreadStart(ruleEngine.A));
 					monitorThread.IsBackground = true;
 					monitorThread.Start(this);
 				}
@@ -795,7 +795,7 @@ namespace AutoStandByUi
 				if (engineReady)
 				{
 					aB();
-					settings.A();
+					ruleEngine.A();
 					monitorThread.Join();
 					Logger.A(LogLevel.bwd, Localization.StringTable.bT());
 					AddRuleToProfile(r);

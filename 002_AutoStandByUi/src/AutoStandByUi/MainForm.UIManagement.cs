@@ -237,7 +237,7 @@ namespace AutoStandByUi
                                 {
                                     if (rulesGrid.Rows[focusedRowIndex] != null)
                                     {
-                                        if ((isRuleEvent && settings.IsRuleActive(focusedRuleGroup) == false) || !isRuleEvent)
+                                        if ((isRuleEvent && ruleEngine.IsRuleActive(focusedRuleGroup) == false) || !isRuleEvent)
                                         {
                                             rulesGrid.Rows[focusedRowIndex].DefaultCellStyle.BackColor = defaultRowColor;
                                         }
@@ -318,7 +318,7 @@ namespace AutoStandByUi
                     {
                         if (rules.ElementAt(index).ActiveRule)
                         {
-                            if (settings.ShouldPreventSleep(index, preventSleep) == false)
+                            if (ruleEngine.ShouldPreventSleep(index, preventSleep) == false)
                             {
                                 rulesGrid.Rows[row].DefaultCellStyle.BackColor = defaultRowColor;
                             }
@@ -355,7 +355,7 @@ namespace AutoStandByUi
                     {
                         if (rules.ElementAt(index).GetStatus()[2] == StringTable.hF())
                         {
-                            if (settings.IsRuleActive(index) == true)
+                            if (ruleEngine.IsRuleActive(index) == true)
                             {
                                 if (detailsForm == null || (detailsForm != null && detailsForm.IsDisposed == true))
                                 {
@@ -401,7 +401,7 @@ namespace AutoStandByUi
                     {
                         if (rules.ElementAt(index).ActiveRule)
                         {
-                            if (settings.IsDisplayHeld(index) == true)
+                            if (ruleEngine.IsDisplayHeld(index) == true)
                             {
                                 if (detailsForm == null || (detailsForm != null && detailsForm.IsDisposed == true))
                                 {

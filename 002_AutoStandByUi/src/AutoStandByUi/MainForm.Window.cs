@@ -571,9 +571,9 @@ namespace AutoStandByUi
 			try
 			{
 				closing = true;
-				if (settings != null)
+				if (ruleEngine != null)
 				{
-					settings.A();
+					ruleEngine.A();
 				}
 				StopMonitor();
 				SuspendMonitoring();

@@ -38,7 +38,7 @@ namespace AutoStandByUi
         private MainForm2 detailsForm;
         private DialogResult exitChoice;
         private AboutForm powerWatcher;
-        private RuleEngine settings;
+        private RuleEngine ruleEngine;
         private Thread monitorThread;
         private WakeTimerListForm ruleDialog;
         private ProfileWizardForm profileDialog;
@@ -566,9 +566,9 @@ namespace AutoStandByUi
                 }
                 Logger.A(LogLevel.bwd, StringTable.aq());
                 KeyboardInput.A(Keys.None);
-                if (settings != null)
+                if (ruleEngine != null)
                 {
-                    settings.B();
+                    ruleEngine.B();
                 }
                 MonitorOn = true;
                 switch (appSettings.OnResumeSelect)
