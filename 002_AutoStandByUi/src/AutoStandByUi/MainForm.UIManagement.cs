@@ -577,23 +577,7 @@ namespace AutoStandByUi
                 {
                     Logger.A(ActivityLog.C, StringTable.Cn() + path + StringTable.aT());      
                 }
-                string tempPath = path + ".tmp";
-                using (FileStream fileStream = File.Open(tempPath, FileMode.Create))
-                {
-                    using (GZipStream zipStream = new GZipStream(fileStream, CompressionMode.Compress))
-                    {
-                        BinaryFormatter formatter = new BinaryFormatter();
-                        formatter.Serialize(zipStream, value);
-                    }
-                }
-                if (File.Exists(path))
-                {
-                    File.Replace(tempPath, path, null);
-                }
-                else
-                {
-                    File.Move(tempPath, path);
-                }
+                WriteCompressedFile(value, path);
                 return true;
             }
             catch (Exception ex)
@@ -605,6 +589,31 @@ namespace AutoStandByUi
                     MessageBox.Show(StringTable.CO() + path + StringTable.Co() + ex.Message, StringTable.hQ(), MessageBoxButtons.OK, MessageBoxIcon.Error);
                 }
                 return false;
+            }
+        }
+
+        /// <summary>
+        /// Writes the value, serialized and compressed, to a temporary file beside the path, then puts it in the path's
+        /// place, so that a write that fails leaves the file there as it was.
+        /// </summary>
+        public static void WriteCompressedFile<T>(T value, string path)
+        {
+            string tempPath = path + ".tmp";
+            using (FileStream fileStream = File.Open(tempPath, FileMode.Create))
+            {
+                using (GZipStream zipStream = new GZipStream(fileStream, CompressionMode.Compress))
+                {
+                    BinaryFormatter formatter = new BinaryFormatter();
+                    formatter.Serialize(zipStream, value);
+                }
+            }
+            if (File.Exists(path))
+            {
+                File.Replace(tempPath, path, null);
+            }
+            else
+            {
+                File.Move(tempPath, path);
             }
         }
 

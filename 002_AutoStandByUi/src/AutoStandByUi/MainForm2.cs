@@ -616,23 +616,7 @@ namespace AutoStandByUi
                 {
                     this.Host.Logger.A(LogLevel.bwd, StringTable.Cn() + path + StringTable.aT());
                 }
-                string tempPath = path + ".tmp";
-                using (FileStream file = File.Open(tempPath, FileMode.Create))
-                {
-                    using (GZipStream zip = new GZipStream(file, CompressionMode.Compress))
-                    {
-                        BinaryFormatter formatter = new BinaryFormatter();
-                        formatter.Serialize(zip, value);
-                    }
-                }
-                if (File.Exists(path))
-                {
-                    File.Replace(tempPath, path, null);
-                }
-                else
-                {
-                    File.Move(tempPath, path);
-                }
+                MainForm.WriteCompressedFile(value, path);
                 return true;
             }
             catch (Exception ex)
