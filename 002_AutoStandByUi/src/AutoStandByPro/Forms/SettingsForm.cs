@@ -608,8 +608,8 @@ namespace AutoStandByUi
 				powerButtonComboBox.Items.Remove(StringTable.SleepItem());
 				sleepButtonComboBox.Items.Remove(StringTable.SleepItem());
 			}
-			SelectButtonAction(powerButtonComboBox, PowerButtonActions(), settings.PowerButtonSelect);
-			SelectButtonAction(sleepButtonComboBox, SleepButtonActions(), settings.SleepButtonSelect);
+			SelectButtonAction(powerButtonComboBox, ButtonActions(), settings.PowerButtonSelect);
+			SelectButtonAction(sleepButtonComboBox, ButtonActions(), settings.SleepButtonSelect);
 			colorDialog.CustomColors = new int[4]
 			{
 				ColorTranslator.ToOle(Color.Snow),
@@ -807,7 +807,7 @@ namespace AutoStandByUi
 			{
 				powerButtonCheckBox.Checked = true;
 				powerButtonComboBox.Enabled = true;
-				SelectButtonAction(powerButtonComboBox, PowerButtonActions(), settings.PowerButtonSelect);
+				SelectButtonAction(powerButtonComboBox, ButtonActions(), settings.PowerButtonSelect);
 			}
 			else
 			{
@@ -818,7 +818,7 @@ namespace AutoStandByUi
 			{
 				sleepButtonCheckBox.Checked = true;
 				sleepButtonComboBox.Enabled = true;
-				SelectButtonAction(sleepButtonComboBox, SleepButtonActions(), settings.SleepButtonSelect);
+				SelectButtonAction(sleepButtonComboBox, ButtonActions(), settings.SleepButtonSelect);
 			}
 			else
 			{
@@ -1223,7 +1223,8 @@ namespace AutoStandByUi
 			return color;
 		}
 
-		private object[] PowerButtonActions()
+		// The button actions by their saved ids; the sleep button's box holds the first three.
+		private object[] ButtonActions()
 		{
 			return new object[4]
 			{
@@ -1231,16 +1232,6 @@ namespace AutoStandByUi
 				StringTable.SleepItem(),
 				StringTable.HibernateItem(),
 				StringTable.ExtraPowerItem()
-			};
-		}
-
-		private object[] SleepButtonActions()
-		{
-			return new object[3]
-			{
-				StringTable.GetString3865(),
-				StringTable.SleepItem(),
-				StringTable.HibernateItem()
 			};
 		}
 
@@ -2007,9 +1998,9 @@ namespace AutoStandByUi
 						settings.HibernateIfSleepFails = (hibernateIfSleepFailsCheckBox.Checked == mainForm.CanHibernate()) ? (-1) : (hibernateIfSleepFailsCheckBox.Checked ? 1 : 0);
 					}
 					settings.PowerButtonEnable = powerButtonCheckBox.Checked;
-					settings.PowerButtonSelect = ButtonActionIndex(powerButtonComboBox, PowerButtonActions());
+					settings.PowerButtonSelect = ButtonActionIndex(powerButtonComboBox, ButtonActions());
 					settings.SleepButtonEnable = sleepButtonCheckBox.Checked;
-					settings.SleepButtonSelect = ButtonActionIndex(sleepButtonComboBox, SleepButtonActions());
+					settings.SleepButtonSelect = ButtonActionIndex(sleepButtonComboBox, ButtonActions());
 					settings.ForceExecutionQuickRule = forceQuickRuleCheckBox.Checked;
 					settings.OnResumeSelect = onResumeComboBox.SelectedIndex;
 					if (settings.OnResumeSelect == onResumeComboBox.Items.Count - 1)
@@ -2289,9 +2280,9 @@ namespace AutoStandByUi
 						hibernationCheckBox.Checked = Convert.ToBoolean(settings.Properties[StringTable.GetString3788()].DefaultValue);
 						hibernateIfSleepFailsCheckBox.Checked = hibernateIfSleepFailsCheckBox.Enabled && mainForm.CanHibernate();
 						powerButtonCheckBox.Checked = Convert.ToBoolean(settings.Properties[StringTable.GetString3789()].DefaultValue);
-						SelectButtonAction(powerButtonComboBox, PowerButtonActions(), Convert.ToUInt32(settings.Properties[StringTable.GetString3790()].DefaultValue));
+						SelectButtonAction(powerButtonComboBox, ButtonActions(), Convert.ToUInt32(settings.Properties[StringTable.GetString3790()].DefaultValue));
 						sleepButtonCheckBox.Checked = Convert.ToBoolean(settings.Properties[StringTable.GetString3791()].DefaultValue);
-						SelectButtonAction(sleepButtonComboBox, SleepButtonActions(), Convert.ToUInt32(settings.Properties[StringTable.GetString3792()].DefaultValue));
+						SelectButtonAction(sleepButtonComboBox, ButtonActions(), Convert.ToUInt32(settings.Properties[StringTable.GetString3792()].DefaultValue));
 						forceQuickRuleCheckBox.Checked = Convert.ToBoolean(settings.Properties[StringTable.GetString3793()].DefaultValue);
 						onResumeComboBox.SelectedIndex = Convert.ToInt32(settings.Properties[StringTable.GetString3794()].DefaultValue);
 						executionPathTextBox.Text = mainForm.defaultExecutionPath;
