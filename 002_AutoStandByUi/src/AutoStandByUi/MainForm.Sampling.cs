@@ -976,6 +976,7 @@ namespace AutoStandByUi
 					using (GZipStream serializationStream2 = new GZipStream(serializationStream, CompressionMode.Decompress))
 					{
 						BinaryFormatter binaryFormatter = new BinaryFormatter();
+						binaryFormatter.Binder = new RestrictedListBinder();
 						return (List<T>)binaryFormatter.Deserialize(serializationStream2);
 					}
 				}
