@@ -228,13 +228,13 @@ namespace AutoStandByUi
 					try
 					{
 						string adapterName = PathProvider.A();
+						adapterName = adapterName.Replace(Localization.StringTable.V(), Localization.StringTable.Bu());
+						adapterName = adapterName.Replace(Localization.StringTable.BV(), Localization.StringTable.Bu());
+						adapterName = adapterName.Replace(Localization.StringTable.Bv(), Localization.StringTable.BW());
+						adapterName = adapterName.Replace(Localization.StringTable.Bw(), Localization.StringTable.BX());
+						adapterName = adapterName.Replace(Localization.StringTable.Bx(), Localization.StringTable.Bu());
 						if (InstanceExists(adapterName))
 						{
-							adapterName = adapterName.Replace(Localization.StringTable.V(), Localization.StringTable.Bu());
-							adapterName = adapterName.Replace(Localization.StringTable.BV(), Localization.StringTable.Bu());
-							adapterName = adapterName.Replace(Localization.StringTable.Bv(), Localization.StringTable.BW());
-							adapterName = adapterName.Replace(Localization.StringTable.Bw(), Localization.StringTable.BX());
-							adapterName = adapterName.Replace(Localization.StringTable.Bx(), Localization.StringTable.Bu());
 							ConfigureSingleInstance(adapterName);
 							flag = true;
 						}
