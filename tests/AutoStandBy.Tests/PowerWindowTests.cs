@@ -75,46 +75,57 @@ public class PowerWindowTests : UiTest
 
 	// Each row's button switches its setting on the power stand-in and back; the rows end as the stand-in starts.
 	[Fact]
-	public void TimerSettingsRowsSwitchSleepHibernationAndWakeTimersOnThePowerStandIn() => Ui.Modal(() => ToolsMenu("timerSetupItem"), () =>
+	public void TimerSettingsRowsSwitchSleepHibernationAndWakeTimersOnThePowerStandIn()
 	{
-		TimerSettingsForm form = Ui.OpenForm<TimerSettingsForm>();
-		DataGridView grid = Ui.Do(() => (DataGridView)Ui.Find(form, "dataGridView"));
-		string[] rows = Ui.Do(() => grid.Rows.Cast<DataGridViewRow>().Select(r => (string)r.Cells[2].Value).ToArray());
-		Assert.Equal(new[] { "Sleep", "Hibernation", "Wake Timers" }, rows);
-		string State(string row) => Ui.Do(() => (string)grid.Rows[Array.IndexOf(rows, row)].Cells[6].Value);
-		string Press(string row)
+		// Made without the main window as its owner, the window still loads its rows and closes.
+		Ui.Do(() =>
 		{
-			int before = TestEnvironment.Win32Calls().Length;
-			string old = State(row);
-			Ui.Modal(() => typeof(DataGridView).GetMethod("OnCellContentClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(grid, new object[] { new DataGridViewCellEventArgs(6, Array.IndexOf(rows, row)) }), Ui.Say("OK"));
-			Ui.WaitUntil(() => State(row) != old, 5);
-			return TestEnvironment.Win32Calls().Substring(before);
-		}
-		void PressUntil(string row, string state)
+			var alone = new TimerSettingsForm("Timer settings", new[] { "Sleep" }, new[] { "900" }, new System.Drawing.Bitmap[1], new[] { "Apply" }, ProgramUnderTest.Main.GetSettings());
+			alone.Show();
+			Assert.Equal("Sleep", ((DataGridView)Ui.Find(alone, "dataGridView")).Rows[0].Cells[2].Value);
+			alone.Close();
+		});
+		Ui.Modal(() => ToolsMenu("timerSetupItem"), () =>
 		{
-			for (int i = 0; i < 3 && State(row) != state; i++)
+			TimerSettingsForm form = Ui.OpenForm<TimerSettingsForm>();
+			DataGridView grid = Ui.Do(() => (DataGridView)Ui.Find(form, "dataGridView"));
+			string[] rows = Ui.Do(() => grid.Rows.Cast<DataGridViewRow>().Select(r => (string)r.Cells[2].Value).ToArray());
+			Assert.Equal(new[] { "Sleep", "Hibernation", "Wake Timers" }, rows);
+			string State(string row) => Ui.Do(() => (string)grid.Rows[Array.IndexOf(rows, row)].Cells[6].Value);
+			string Press(string row)
 			{
-				Press(row);
+				int before = TestEnvironment.Win32Calls().Length;
+				string old = State(row);
+				Ui.Modal(() => typeof(DataGridView).GetMethod("OnCellContentClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(grid, new object[] { new DataGridViewCellEventArgs(6, Array.IndexOf(rows, row)) }), Ui.Say("OK"));
+				Ui.WaitUntil(() => State(row) != old, 5);
+				return TestEnvironment.Win32Calls().Substring(before);
 			}
-			Assert.Equal(state, State(row));
-		}
+			void PressUntil(string row, string state)
+			{
+				for (int i = 0; i < 3 && State(row) != state; i++)
+				{
+					Press(row);
+				}
+				Assert.Equal(state, State(row));
+			}
 
-		// Presses the row's button twice from the state given: the first press makes the first call and shows the other
-		// state, the second makes the second call and shows the first state again.
-		void Switch(string row, string state, string first, string other, string second)
-		{
-			PressUntil(row, state);
-			Assert.Contains(first, Press(row));
-			Assert.Equal(other, State(row));
-			Assert.Contains(second, Press(row));
-			Assert.Equal(state, State(row));
-		}
+			// Presses the row's button twice from the state given: the first press makes the first call and shows the other
+			// state, the second makes the second call and shows the first state again.
+			void Switch(string row, string state, string first, string other, string second)
+			{
+				PressUntil(row, state);
+				Assert.Contains(first, Press(row));
+				Assert.Equal(other, State(row));
+				Assert.Contains(second, Press(row));
+				Assert.Equal(state, State(row));
+			}
 
-		Switch("Sleep", "Apply", "PowerWriteDCValueIndex sleep after 0", "Restore", "PowerWriteDCValueIndex sleep after 900");
-		Switch("Hibernation", "Disable", "SystemReserveHiberFile 0", "Enable", "SystemReserveHiberFile 1");
-		Switch("Wake Timers", "Enable", "PowerWriteDCValueIndex allow wake timers 1", "Disable", "PowerWriteDCValueIndex allow wake timers 0");
-		Ui.Click(form, "btClose");
-	});
+			Switch("Sleep", "Apply", "PowerWriteDCValueIndex sleep after 0", "Restore", "PowerWriteDCValueIndex sleep after 900");
+			Switch("Hibernation", "Disable", "SystemReserveHiberFile 0", "Enable", "SystemReserveHiberFile 1");
+			Switch("Wake Timers", "Enable", "PowerWriteDCValueIndex allow wake timers 1", "Disable", "PowerWriteDCValueIndex allow wake timers 0");
+			Ui.Click(form, "btClose");
+		});
+	}
 
 	// Help > Power information lists the sleep states that powercfg reports (the cmd.exe stand-in: S3 and hibernation).
 	[Fact]

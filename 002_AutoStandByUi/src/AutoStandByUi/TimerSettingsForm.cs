@@ -110,14 +110,14 @@ namespace AutoStandByUi
             var helpSettings = StringTable.HelpSettingsText();
             try
             {
-                mainForm.Logger.Log(ActivityLog.Info, StringTable.LoadString2588());
+                mainForm?.Logger.Log(ActivityLog.Info, StringTable.LoadString2588());
                 MainForm.OpenHelpLink(this, StringTable.LoadString2589());
             }
             catch (Exception ex)
             {
-                mainForm.Logger.Log(ActivityLog.Error,
+                mainForm?.Logger.Log(ActivityLog.Error,
                     StringTable.LoadString2590() + ex.Message + StringTable.SentenceEnd());
-                mainForm.Logger.Log(ActivityLog.Debug, StringTable.LoadString2591() + helpSettings);
+                mainForm?.Logger.Log(ActivityLog.Debug, StringTable.LoadString2591() + helpSettings);
                 MessageBox.Show(StringTable.LoadString2590() + ex.Message + StringTable.SentenceEnd(),
                     StringTable.HelpErrorCaption(), MessageBoxButtons.OK, MessageBoxIcon.Hand);
             }
@@ -127,7 +127,7 @@ namespace AutoStandByUi
         {
             try
             {
-                mainForm.Logger.Log(ActivityLog.Info, StringTable.LoadString2592());
+                mainForm?.Logger.Log(ActivityLog.Info, StringTable.LoadString2592());
                 if (optionToShow == ModeFirst) closeButton.Text = StringTable.LoadString2593();
                 hibernateTimeInSecondsAC = settings.HibernateCurrentTimeInSecondsAC;
                 hibernateTimeInSecondsDC = settings.HibernateCurrentTimeInSecondsDC;
@@ -136,9 +136,9 @@ namespace AutoStandByUi
                 ConfigureGrid();
                 PopulateGrid();
                 FormClosing += TimerSettingsForm_FormClosing;
-                mainForm.RefreshStatus();
-                if (mainForm.VerboseLogging && settings != null)
-                    mainForm.Logger.Log(ActivityLog.Debug, StringTable.LoadString2594() +
+                mainForm?.RefreshStatus();
+                if (mainForm?.VerboseLogging == true && settings != null)
+                    mainForm?.Logger.Log(ActivityLog.Debug, StringTable.LoadString2594() +
                                                            optionToShow.ToString() + StringTable.FieldSeparator() +
                                                            optionToUpdate.ToString() + StringTable.FieldSeparator() +
                                                            hibernateTimeInSecondsAC.ToString() + StringTable.FieldSeparator() +
@@ -152,14 +152,14 @@ namespace AutoStandByUi
                                                            settings.SleepCurrentTimeInSecondsAC.ToString() +
                                                            StringTable.FieldSeparator() +
                                                            settings.SleepCurrentTimeInSecondsDC.ToString());
-                mainForm.Logger.Log(ActivityLog.Info, StringTable.LoadString2595());
+                mainForm?.Logger.Log(ActivityLog.Info, StringTable.LoadString2595());
             }
             catch (Exception ex)
             {
-                mainForm.Logger.Log(ActivityLog.Error,
+                mainForm?.Logger.Log(ActivityLog.Error,
                     StringTable.LoadString2596() + ex.Message + StringTable.SentenceEnd());
                 if (settings != null)
-                    mainForm.Logger.Log(ActivityLog.Debug, StringTable.LoadString2594() +
+                    mainForm?.Logger.Log(ActivityLog.Debug, StringTable.LoadString2594() +
                                                            optionToShow.ToString() + StringTable.FieldSeparator() +
                                                            optionToUpdate.ToString() + StringTable.FieldSeparator() +
                                                            hibernateTimeInSecondsAC.ToString() + StringTable.FieldSeparator() +
@@ -395,9 +395,9 @@ namespace AutoStandByUi
             }
             catch (Exception ex)
             {
-                mainForm.Logger.Log(ActivityLog.Error,
+                mainForm?.Logger.Log(ActivityLog.Error,
                     StringTable.LoadString2606() + ex.Message + StringTable.SentenceEnd());
-                mainForm.Logger.Log(ActivityLog.Debug, StringTable.LoadString2594() + rowIndex.ToString() +
+                mainForm?.Logger.Log(ActivityLog.Debug, StringTable.LoadString2594() + rowIndex.ToString() +
                                                        StringTable.FieldSeparator() + stateColumnIndex.ToString() +
                                                        StringTable.FieldSeparator() + rowType);
             }
@@ -431,11 +431,11 @@ namespace AutoStandByUi
         {
             try
             {
-                mainForm.ApplyPowerSettings();
+                mainForm?.ApplyPowerSettings();
             }
             catch (Exception ex)
             {
-                mainForm.Logger.Log(ActivityLog.Error,
+                mainForm?.Logger.Log(ActivityLog.Error,
                     StringTable.LoadString2607() + ex.Message + StringTable.SentenceEnd());
                 MessageBox.Show(StringTable.LoadString2607() + ex.Message + StringTable.SentenceEnd(),
                     StringTable.LoadString2597(), MessageBoxButtons.OK, MessageBoxIcon.Hand);
@@ -469,24 +469,24 @@ namespace AutoStandByUi
                     var rowType = rowTypes[e.RowIndex];
                     if (rowType == StringTable.SleepRowType())
                     {
-                        mainForm.Logger.Log(ActivityLog.Info, StringTable.LoadString2608());
+                        mainForm?.Logger.Log(ActivityLog.Info, StringTable.LoadString2608());
                         ToggleSleep(cell, e);
                     }
                     else if (rowType == StringTable.HibernateRowType())
                     {
-                        mainForm.Logger.Log(ActivityLog.Info, StringTable.LoadString2609());
+                        mainForm?.Logger.Log(ActivityLog.Info, StringTable.LoadString2609());
                         ToggleHibernate(cell, e);
                     }
                     else if (rowType == StringTable.WakeTimersRowType())
                     {
-                        mainForm.Logger.Log(ActivityLog.Info, StringTable.LoadString2610());
+                        mainForm?.Logger.Log(ActivityLog.Info, StringTable.LoadString2610());
                         ToggleWakeTimers(cell, e);
                     }
                 }
 
                 if (e.ColumnIndex == linkColumnIndex) Process.Start(linkTarget);
-                if (mainForm.VerboseLogging)
-                    mainForm.Logger.Log(ActivityLog.Debug, StringTable.LoadString2611() +
+                if (mainForm?.VerboseLogging == true)
+                    mainForm?.Logger.Log(ActivityLog.Debug, StringTable.LoadString2611() +
                                                            e.RowIndex.ToString() + StringTable.FieldSeparator() +
                                                            stateColumnIndex.ToString() + StringTable.FieldSeparator() +
                                                            rowTypes[e.RowIndex] + StringTable.FieldSeparator() +
@@ -494,10 +494,10 @@ namespace AutoStandByUi
             }
             catch (Exception ex)
             {
-                mainForm.Logger.Log(ActivityLog.Error,
+                mainForm?.Logger.Log(ActivityLog.Error,
                     StringTable.LoadString2612() + ex.Message + StringTable.SentenceEnd());
                 if (e != null)
-                    mainForm.Logger.Log(ActivityLog.Debug,
+                    mainForm?.Logger.Log(ActivityLog.Debug,
                         StringTable.LoadString2611() + e.RowIndex.ToString() + StringTable.FieldSeparator() +
                         stateColumnIndex.ToString() + StringTable.FieldSeparator() + rowTypes[e.RowIndex] +
                         StringTable.FieldSeparator() + e.ColumnIndex.ToString());
@@ -512,13 +512,13 @@ namespace AutoStandByUi
             {
                 if (TryEnableHibernate())
                 {
-                    mainForm.Logger.Log(ActivityLog.Info, StringTable.LoadString2614());
+                    mainForm?.Logger.Log(ActivityLog.Info, StringTable.LoadString2614());
                     MessageBox.Show(StringTable.LoadString2614(), StringTable.LoadString2615(),
                         MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                 }
                 else
                 {
-                    mainForm.Logger.Log(ActivityLog.Info, StringTable.LoadString2616());
+                    mainForm?.Logger.Log(ActivityLog.Info, StringTable.LoadString2616());
                     MessageBox.Show(StringTable.LoadString2616(), StringTable.ErrorCaption(),
                         MessageBoxButtons.OK, MessageBoxIcon.Hand);
                 }
@@ -530,8 +530,8 @@ namespace AutoStandByUi
                     settings.HibernateCurrentTimeInSecondsAC = hibernateTimeInSecondsAC;
                     settings.HibernateCurrentTimeInSecondsDC = hibernateTimeInSecondsDC;
                     settings.Save();
-                    mainForm.LoadSettings();
-                    mainForm.Logger.Log(ActivityLog.Info, StringTable.LoadString2617());
+                    mainForm?.LoadSettings();
+                    mainForm?.Logger.Log(ActivityLog.Info, StringTable.LoadString2617());
                     MessageBox.Show(StringTable.LoadString2617(), StringTable.LoadString2615(),
                         MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                     settingsGrid.Rows[e.RowIndex].Cells[stateColumnIndex].Value = StringTable.StateEnabled();
@@ -539,14 +539,14 @@ namespace AutoStandByUi
                 }
                 else
                 {
-                    mainForm.Logger.Log(ActivityLog.Info, StringTable.LoadString2618());
+                    mainForm?.Logger.Log(ActivityLog.Info, StringTable.LoadString2618());
                     MessageBox.Show(StringTable.LoadString2618(), StringTable.ErrorCaption(),
                         MessageBoxButtons.OK, MessageBoxIcon.Hand);
                 }
             }
             else if (PowerSettings.RestoreHibernateDefaults(hibernateTimeInSecondsAC, hibernateTimeInSecondsDC))
             {
-                mainForm.Logger.Log(ActivityLog.Info, StringTable.LoadString2619());
+                mainForm?.Logger.Log(ActivityLog.Info, StringTable.LoadString2619());
                 MessageBox.Show(StringTable.LoadString2619(), StringTable.LoadString2620(), MessageBoxButtons.OK,
                     MessageBoxIcon.Asterisk);
                 settingsGrid.Rows[e.RowIndex].Cells[stateColumnIndex].Value = StringTable.StateOff();
@@ -561,14 +561,14 @@ namespace AutoStandByUi
             }
             else
             {
-                mainForm.Logger.Log(ActivityLog.Info, StringTable.LoadString2621());
+                mainForm?.Logger.Log(ActivityLog.Info, StringTable.LoadString2621());
                 MessageBox.Show(StringTable.LoadString2621(), StringTable.LoadString2622(),
                     MessageBoxButtons.OK, MessageBoxIcon.Hand);
             }
 
             UpdateRowToolTips(e.RowIndex, StringTable.HibernateRowType());
-            if (mainForm.VerboseLogging)
-                mainForm.Logger.Log(ActivityLog.Debug, StringTable.LoadString2623() + cell.Value.ToString() +
+            if (mainForm?.VerboseLogging == true)
+                mainForm?.Logger.Log(ActivityLog.Debug, StringTable.LoadString2623() + cell.Value.ToString() +
                                                        StringTable.FieldSeparator() +
                                                        hibernateTimeInSecondsAC.ToString() +
                                                        StringTable.FieldSeparator() +
@@ -592,7 +592,7 @@ namespace AutoStandByUi
             settings.HibernateCurrentTimeInSecondsAC = hibernateTimeInSecondsAC;
             settings.HibernateCurrentTimeInSecondsDC = hibernateTimeInSecondsDC;
             settings.Save();
-            mainForm.LoadSettings();
+            mainForm?.LoadSettings();
             var hibernateRow = FindRowIndex(StringTable.HibernateRowType());
             if (hibernateRow >= 0)
             {
@@ -613,24 +613,24 @@ namespace AutoStandByUi
                     if (MessageBox.Show(StringTable.LoadString2624(), StringTable.LoadString2625(),
                             MessageBoxButtons.YesNo, MessageBoxIcon.Question) != DialogResult.Yes)
                     {
-                        mainForm.Logger.Log(ActivityLog.Info, StringTable.LoadString2626());
+                        mainForm?.Logger.Log(ActivityLog.Info, StringTable.LoadString2626());
                         return;
                     }
 
                     if (!TryEnableHibernate())
                     {
-                        mainForm.Logger.Log(ActivityLog.Info, StringTable.LoadString2627());
+                        mainForm?.Logger.Log(ActivityLog.Info, StringTable.LoadString2627());
                         MessageBox.Show(StringTable.LoadString2627(), StringTable.LoadString2628(),
                             MessageBoxButtons.OK, MessageBoxIcon.Hand);
                         return;
                     }
 
-                    mainForm.Logger.Log(ActivityLog.Info, StringTable.LoadString2629());
+                    mainForm?.Logger.Log(ActivityLog.Info, StringTable.LoadString2629());
                 }
 
                 if (PowerSettings.EnableWakeTimers())
                 {
-                    mainForm.Logger.Log(ActivityLog.Info, StringTable.LoadString2630());
+                    mainForm?.Logger.Log(ActivityLog.Info, StringTable.LoadString2630());
                     MessageBox.Show(StringTable.LoadString2630(), StringTable.LoadString2631(),
                         MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                     settingsGrid.Rows[e.RowIndex].Cells[stateColumnIndex].Value = StringTable.StateEnabled();
@@ -638,14 +638,14 @@ namespace AutoStandByUi
                 }
                 else
                 {
-                    mainForm.Logger.Log(ActivityLog.Info, StringTable.LoadString2632());
+                    mainForm?.Logger.Log(ActivityLog.Info, StringTable.LoadString2632());
                     MessageBox.Show(StringTable.LoadString2632(), StringTable.LoadString2628(),
                         MessageBoxButtons.OK, MessageBoxIcon.Hand);
                 }
             }
             else if (PowerSettings.DisableWakeTimers())
             {
-                mainForm.Logger.Log(ActivityLog.Info, StringTable.LoadString2633());
+                mainForm?.Logger.Log(ActivityLog.Info, StringTable.LoadString2633());
                 MessageBox.Show(StringTable.LoadString2633(), StringTable.LoadString2634(), MessageBoxButtons.OK,
                     MessageBoxIcon.Asterisk);
                 settingsGrid.Rows[e.RowIndex].Cells[stateColumnIndex].Value = StringTable.StateOff();
@@ -653,14 +653,14 @@ namespace AutoStandByUi
             }
             else
             {
-                mainForm.Logger.Log(ActivityLog.Info, StringTable.LoadString2635());
+                mainForm?.Logger.Log(ActivityLog.Info, StringTable.LoadString2635());
                 MessageBox.Show(StringTable.LoadString2635(), StringTable.LoadString2636(),
                     MessageBoxButtons.OK, MessageBoxIcon.Hand);
             }
 
             UpdateRowToolTips(e.RowIndex, StringTable.WakeTimersRowType());
-            if (mainForm.VerboseLogging)
-                mainForm.Logger.Log(ActivityLog.Debug, StringTable.LoadString2637() + cell.Value.ToString() +
+            if (mainForm?.VerboseLogging == true)
+                mainForm?.Logger.Log(ActivityLog.Debug, StringTable.LoadString2637() + cell.Value.ToString() +
                                                        StringTable.FieldSeparator() + e.RowIndex.ToString() +
                                                        StringTable.FieldSeparator() + stateColumnIndex.ToString());
         }
@@ -674,8 +674,8 @@ namespace AutoStandByUi
                     settings.SleepCurrentTimeInSecondsAC = sleepTimeInSecondsAC;
                     settings.SleepCurrentTimeInSecondsDC = sleepTimeInSecondsDC;
                     settings.Save();
-                    mainForm.LoadSettings();
-                    mainForm.Logger.Log(ActivityLog.Info, StringTable.LoadString2638());
+                    mainForm?.LoadSettings();
+                    mainForm?.Logger.Log(ActivityLog.Info, StringTable.LoadString2638());
                     MessageBox.Show(StringTable.LoadString2638(), StringTable.LoadString2639(),
                         MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                     settingsGrid.Rows[e.RowIndex].Cells[stateColumnIndex].Value = StringTable.StateDisabled();
@@ -683,14 +683,14 @@ namespace AutoStandByUi
                 }
                 else
                 {
-                    mainForm.Logger.Log(ActivityLog.Info, StringTable.LoadString2640());
+                    mainForm?.Logger.Log(ActivityLog.Info, StringTable.LoadString2640());
                     MessageBox.Show(StringTable.LoadString2640(), StringTable.LoadString2641(),
                         MessageBoxButtons.OK, MessageBoxIcon.Hand);
                 }
             }
             else if (PowerSettings.RestoreSleepDefaults(sleepTimeInSecondsAC, sleepTimeInSecondsDC))
             {
-                mainForm.Logger.Log(ActivityLog.Info, StringTable.LoadString2642());
+                mainForm?.Logger.Log(ActivityLog.Info, StringTable.LoadString2642());
                 MessageBox.Show(StringTable.LoadString2642(), StringTable.LoadString2643(), MessageBoxButtons.OK,
                     MessageBoxIcon.Asterisk);
                 settingsGrid.Rows[e.RowIndex].Cells[stateColumnIndex].Value = StringTable.StateDefault();
@@ -698,14 +698,14 @@ namespace AutoStandByUi
             }
             else
             {
-                mainForm.Logger.Log(ActivityLog.Info, StringTable.LoadString2644());
+                mainForm?.Logger.Log(ActivityLog.Info, StringTable.LoadString2644());
                 MessageBox.Show(StringTable.LoadString2644(), StringTable.LoadString2645(),
                     MessageBoxButtons.OK, MessageBoxIcon.Hand);
             }
 
             UpdateRowToolTips(e.RowIndex, StringTable.SleepRowType());
-            if (mainForm.VerboseLogging)
-                mainForm.Logger.Log(ActivityLog.Debug, StringTable.LoadString2646() + cell.Value.ToString() +
+            if (mainForm?.VerboseLogging == true)
+                mainForm?.Logger.Log(ActivityLog.Debug, StringTable.LoadString2646() + cell.Value.ToString() +
                                                        StringTable.FieldSeparator() + sleepTimeInSecondsAC.ToString() +
                                                        StringTable.FieldSeparator() + sleepTimeInSecondsDC.ToString() +
                                                        StringTable.FieldSeparator() + e.RowIndex.ToString() +
