@@ -230,6 +230,9 @@ public class ProfileAndRuleTests : UiTest
 		});
 		Assert.Equal("Profile is active", Status(form));
 		Assert.True(Ui.Do(() => Ui.MenuItem(form, "activeCustomMenuItem").Checked));
+		// Ctrl+A selects the rules; it leaves the profile's status as it is.
+		Ui.Do(() => typeof(Form).GetMethod("ProcessCmdKey", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { Message.Create(form.Handle, 0x100, (IntPtr)Keys.A, IntPtr.Zero), Keys.Control | Keys.A }));
+		Assert.True(Ui.Do(() => Ui.MenuItem(form, "activeCustomMenuItem").Checked));
 
 		Ui.Modal(() => Ui.Press(form, "closeButton"), Ui.Say("Yes"));
 	}

@@ -3458,7 +3458,7 @@ namespace AutoStandByUi
             this.alwaysActiveMenuItem.Font = new System.Drawing.Font(StringTable.GetString1226(), 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(161)));
             this.alwaysActiveMenuItem.Name = StringTable.Text3571();
             this.alwaysActiveMenuItem.ShortcutKeyDisplayString = StringTable.Text3572();
-            this.alwaysActiveMenuItem.ShortcutKeys = System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.A;
+            this.alwaysActiveMenuItem.ShortcutKeys = System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.T;
             this.alwaysActiveMenuItem.Size = new System.Drawing.Size(230, 24);
             this.alwaysActiveMenuItem.Text = StringTable.Text3573();
             this.alwaysActiveMenuItem.Click += new System.EventHandler(this.OnAlwaysActiveClick);
