@@ -16,7 +16,7 @@ namespace AutoStandByUi
     public partial class MainForm : Form
     {
         private const string RunKey = @"Software\Microsoft\Windows\CurrentVersion\Run";
-        private static readonly Guid WshShellClassId = new Guid("72C24DD5-D70A-438B-8A42-98424B88AFB8");
+        private const string WshShellProgId = "WScript.Shell";
 
         private static string ShortcutName => AppTitle + ".lnk";
 
@@ -88,7 +88,7 @@ namespace AutoStandByUi
             try
             {
                 Directory.CreateDirectory(Path.GetDirectoryName(linkPath));
-                IShortcutFactory shell = (IShortcutFactory)Activator.CreateInstance(Type.GetTypeFromCLSID(WshShellClassId, true));
+                IShortcutFactory shell = (IShortcutFactory)Activator.CreateInstance(Type.GetTypeFromProgID(WshShellProgId, true));
                 IShortcutFile shortcut = (IShortcutFile)shell.CreateShortcut(linkPath);
                 shortcut.TargetPath = Application.ExecutablePath;
                 shortcut.Arguments = arguments;
